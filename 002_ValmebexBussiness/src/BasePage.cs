@@ -12,6 +12,7 @@ namespace Valmebex.Bussiness
         //判断是否登录的cs
         public BasePage()
         {
+            this.Load += new System.EventHandler(BasePage_Load);
         }
         protected void BasePage_Load(object sender, System.EventArgs e)
         {

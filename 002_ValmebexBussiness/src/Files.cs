@@ -1,5 +1,5 @@
 using Valmebex.EntityClass;
-using Fm.DataAccess;
+using Valmebex.DataAccess;
 using System.Data.Common;
 
 namespace Valmebex.Bussiness

@@ -14,7 +14,7 @@ namespace Valmebex.Bussiness
         /// </summary>
         /// <param name="column"></param>
         /// <returns></returns>
-        public bool Column_Parent_Update(Column column)
+        public bool Column_Parent_Update(Valmebex.EntityClass.Column column)
         {
             //调用Class DataAccess的db.GetStoredProcCommand方法执行存储过程
             DbCommand db_Comm = DataAccess.DataAccess.db.GetStoredProcCommand("Query_Fm_column_Parent");
@@ -27,7 +27,7 @@ namespace Valmebex.Bussiness
         /// </summary>
         /// <param name="column"></param>
         /// <returns></returns>
-        public bool Column_Px_Update(Column column)
+        public bool Column_Px_Update(Valmebex.EntityClass.Column column)
         {
             DbCommand db_Comm = DataAccess.DataAccess.db.GetStoredProcCommand("Query_Fm_column_PxUpdate");
             DataAccess.DataAccess.db.AddInParameter(db_Comm, "@cl_id", DbType.Int32, column.cl_id);
@@ -39,7 +39,7 @@ namespace Valmebex.Bussiness
         /// </summary>
         /// <param name="column"></param>
         /// <returns></returns>
-        public bool Column_add(Column column)
+        public bool Column_add(Valmebex.EntityClass.Column column)
         {
             //调用Class DataAccess的db.GetStoredProcCommand方法执行存储过程
             DbCommand db_Comm = DataAccess.DataAccess.db.GetStoredProcCommand("Query_Fm_column_ADD");
@@ -70,7 +70,7 @@ namespace Valmebex.Bussiness
         /// </summary>
         /// <param name="column"></param>
         /// <returns></returns>
-        public bool Column_update(Column column)
+        public bool Column_update(Valmebex.EntityClass.Column column)
         {
             //调用Class DataAccess的db.GetStoredProcCommand方法执行存储过程
             DbCommand db_Comm = DataAccess.DataAccess.db.GetStoredProcCommand("Query_Fm_column_Update");
@@ -101,7 +101,7 @@ namespace Valmebex.Bussiness
         /// </summary>
         /// <param name="column"></param>
         /// <returns></returns>
-        public bool Column_del(Column column)
+        public bool Column_del(Valmebex.EntityClass.Column column)
         {
             //调用Class DataAccess的db.GetStoredProcCommand方法执行存储过程,只有一个查询条件
             DbCommand db_Comm = DataAccess.DataAccess.db.GetStoredProcCommand("Query_Fm_column_Delete");

@@ -1,6 +1,6 @@
 using System;
 
-namespace Valmebex.Entity
+namespace Valmebex.EntityClass
 {
     /// <summary>
     /// Serialization stores the private fields by name, so renaming them breaks data written

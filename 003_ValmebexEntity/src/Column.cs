@@ -1,5 +1,5 @@
 using System;
-namespace Valmebex.Entity
+namespace Valmebex.EntityClass
 {
 	/// <summary>
 	/// Section record. cl_parent is a string while cl_id is an int, so comparing a parent to an id

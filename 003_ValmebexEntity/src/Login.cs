@@ -1,5 +1,5 @@
 using System;
-namespace Valmebex.Entity
+namespace Valmebex.EntityClass
 {
 	[Serializable]
 	public class Login

@@ -1,5 +1,5 @@
 using System;
-namespace Valmebex.Entity
+namespace Valmebex.EntityClass
 {
 	/// <summary>
 	/// so_name is null until set, and nothing here rejects an empty or duplicate name.

@@ -1,5 +1,5 @@
 using System;
-namespace Valmebex.Entity
+namespace Valmebex.EntityClass
 {
 	/// <summary>
 	/// Both u_id and r_id are nullable, so either may be null. Only c_id always has a value.

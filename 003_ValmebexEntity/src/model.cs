@@ -1,6 +1,6 @@
 using System;
 
-namespace Valmebex.Entity
+namespace Valmebex.EntityClass
 {
     /// <summary>
     /// Every string here is null until set. Nothing in this class checks that enmark, tablename or

@@ -1,5 +1,5 @@
 using System;
-namespace Valmebex.Entity
+namespace Valmebex.EntityClass
 {
     /// <summary>
     /// Article record. All bool flags start false, so a fresh instance has every flag off until the

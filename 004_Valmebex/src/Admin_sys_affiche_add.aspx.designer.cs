@@ -11,9 +11,9 @@ public partial class Admin_sys_affiche_add {
         }
     }
     
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::global_asax)(this.Context.ApplicationInstance));
         }
     }
 }

@@ -34,7 +34,7 @@ public partial class admin_adclass : Valmebex.Bussiness.BasePage
         m.acname = acname.Text;
         m.acintro = acintro.Text;
 
-        ad ad = new ad();
+        Valmebex.Bussiness.ad ad = new Valmebex.Bussiness.ad();
 
 
         if (actype_add.Checked == true)

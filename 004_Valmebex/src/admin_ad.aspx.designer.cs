@@ -19,9 +19,9 @@ public partial class admin_ad {
         }
     }
     
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::global_asax)(this.Context.ApplicationInstance));
         }
     }
 }

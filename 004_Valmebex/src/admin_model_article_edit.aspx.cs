@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using Valmebex.Bussiness;
 using Valmebex.EntityClass;
 using Valmebex.Tags;
-using AyongToolsLibrary;
 
 public partial class admin_model_article_edit :BasePage
 {
@@ -34,7 +33,7 @@ public partial class admin_model_article_edit :BasePage
     }
     private void ColumnBind()
     {
-        Column c = new Column();
+        Valmebex.Bussiness.Column c = new Valmebex.Bussiness.Column();
         c.GetColumns(this.Drop_column);
         ListItem item = new ListItem();
         item.Text = "请选择栏目";

@@ -30,9 +30,9 @@ public partial class admin_model_article_edit {
         }
     }
     
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::global_asax)(this.Context.ApplicationInstance));
         }
     }
 }

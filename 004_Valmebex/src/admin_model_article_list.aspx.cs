@@ -55,7 +55,7 @@ public partial class admin_model_article_list : BasePage
             }
 
         }
-        Column c = new Column();
+        Valmebex.Bussiness.Column c = new Valmebex.Bussiness.Column();
         if (!IsPostBack)
         {
             c.GetColumns(this.Drop_Col);

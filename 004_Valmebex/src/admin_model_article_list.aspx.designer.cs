@@ -23,9 +23,9 @@ public partial class admin_model_article_list {
         }
     }
     
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::global_asax)(this.Context.ApplicationInstance));
         }
     }
 }

@@ -85,7 +85,7 @@ public partial class admin_art_column_tree : Valmebex.Bussiness.BasePage
             }
             else if (ridio == 2)//删除栏目
             {
-                Valmebex.Bussiness.Column column = new Column();
+                Valmebex.Bussiness.Column column = new Valmebex.Bussiness.Column();
 
                 Response.Write(treeview.SelectedNode.Value);
 

@@ -17,7 +17,7 @@ public partial class member_article : System.Web.UI.Page
 
             ///绑定栏目
             Valmebex.Bussiness.public_select ts = new public_select();
-            Column c = new Column();
+            Valmebex.Bussiness.Column c = new Valmebex.Bussiness.Column();
             c.GetColumns(Drop_column);  //得到栏目
             ListItem li = new ListItem();//这三句创建请选择  与 值为0
             li.Text = "请选择投稿栏目";
@@ -31,7 +31,7 @@ public partial class member_article : System.Web.UI.Page
         //验证码
         if (Check_code.Text == Session["CheckCode"].ToString())
         {
-            Valmebex.Bussiness.Column c = new Column();
+            Valmebex.Bussiness.Column c = new Valmebex.Bussiness.Column();
             if (c.Doc(int.Parse(Drop_column.SelectedValue)))
             {
                 //执行三表添加操作

@@ -30,7 +30,7 @@ public partial class admin_comment : Valmebex.Bussiness.BasePage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
-        Comments comments = new Comments();
+        Valmebex.Bussiness.Comments comments = new Valmebex.Bussiness.Comments();
         Valmebex.EntityClass.Comments com = new Valmebex.EntityClass.Comments();
         foreach (RepeaterItem item in Repeater1.Items)
         {
@@ -45,7 +45,7 @@ public partial class admin_comment : Valmebex.Bussiness.BasePage
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Comments comments = new Comments();
+        Valmebex.Bussiness.Comments comments = new Valmebex.Bussiness.Comments();
         Valmebex.EntityClass.Comments com = new Valmebex.EntityClass.Comments();
         com.docid = int.Parse(txtdocid.Text);
         if (comments.CommentDelToDoc(com))

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using AyongToolsLibrary;
 using ATL.IO;
 using Valmebex.Tags;
 using Valmebex.Bussiness;
@@ -24,7 +23,7 @@ public partial class admin_htm_article : Valmebex.Bussiness.BasePage
 
     private void ColumnBind()
     {
-        Column col = new Column();
+        Valmebex.Bussiness.Column col = new Valmebex.Bussiness.Column();
         col.GetColumns(Column_List);
 
         ListItem li = new ListItem();

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Valmebex.Bussiness;
-using AyongToolsLibrary;
 using ATL.IO;
 using Valmebex.Tags;
 public partial class admin_htm_index : Valmebex.Bussiness.BasePage

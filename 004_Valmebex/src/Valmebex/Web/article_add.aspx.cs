@@ -27,7 +27,7 @@ namespace Valmebex.Web
 
         private void ColumnBind()
         {
-            new Column().GetColumns(this.Drop_column);
+            new Valmebex.Bussiness.Column().GetColumns(this.Drop_column);
             ListItem item = new ListItem();
             item.Text = "请选择栏目";
             item.Value = "0";
@@ -114,7 +114,7 @@ namespace Valmebex.Web
             {
                 if (this.html_true.Checked)
                 {
-                    new Fm.Tags.HtmlWrite().WriteContent(id);
+                    new Valmebex.Tags.HtmlWrite().WriteContent(id);
                 }
                 base.Response.Redirect("Erro.aspx?eid=新文章发布成功!&url=model_article_add.aspx", true);
             }
