@@ -33,7 +33,7 @@ public partial class Admin_Link_Update : Valmebex.Bussiness.BasePage
 
         foreach (ListItem li in RadioButtonList1.Items)
         {
-            if (li.Value == LinkType.ToString())
+            if (li.Value == (LinkType == 1).ToString())
             {
                 li.Selected = true;
             }

@@ -98,7 +98,7 @@ public partial class admin_art_so_au_edit : BasePage
             {
                 // Single quotes are doubled so a name like O'Brien stays inside the string
                 // literal.
-                ps.Queryps(@"insert into Fm_author values('" + txt.Text.Replace("'", "''") + "')");
+                ps.Queryps(@"insert into Fm_author(au_name) values('" + txt.Text.Replace("'", "''") + "')");
             }
         }
         foreach (RepeaterItem ri in Repeater2.Items)
@@ -106,7 +106,7 @@ public partial class admin_art_so_au_edit : BasePage
             TextBox txt = ri.FindControl(@"txt_soname") as TextBox;
             if (txt.Text != "")
             {
-                ps.Queryps(@"insert into Fm_source values('" + txt.Text.Replace("'", "''") + "')");
+                ps.Queryps(@"insert into Fm_source(so_name) values('" + txt.Text.Replace("'", "''") + "')");
             }
         }
         Response.Redirect(@"Erro.aspx?eid=新纪录保存成功!&url=art_so_au_edit.aspx");

@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using System.Data.SqlClient;
+using MySqlConnector;
 using System.Xml;
 using Valmebex.Bussiness;
 using ATL.IO;
@@ -39,7 +39,7 @@ public partial class install_stall_1 : System.Web.UI.Page
     private string GetCon(string str)
     {
         string flag = "";
-        SqlConnection mycon = new SqlConnection(str);
+        MySqlConnection mycon = new MySqlConnection(str);
         try
         {
             mycon.Open();
@@ -81,18 +81,18 @@ public partial class install_stall_1 : System.Web.UI.Page
         string pass = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox6.Text.Trim(), "MD5");
         sys_user_user u = new sys_user_user();
         if (ExecuteNonQuery("insert into Fm_user values(@username,@password,'创始人',@info)",
-            new SqlParameter("@username", TextBox5.Text.Trim()),
-            new SqlParameter("@password", pass),
-            new SqlParameter("@info", TextBox7.Text.Trim())))
+            new MySqlParameter("@username", TextBox5.Text.Trim()),
+            new MySqlParameter("@password", pass),
+            new MySqlParameter("@info", TextBox7.Text.Trim())))
         {
             ExecuteNonQuery("insert into Fm_urcenter values(1,1)");
         }
 
         ExecuteNonQuery("insert into Fm_webset values(1,@value1,@value2,@value3,'upload','云帆新闻文章系统','云帆-从简单开始-到简单结束','云帆版权所有',@value4,1,1,'html/')",
-            new SqlParameter("@value1", TextBox8.Text),
-            new SqlParameter("@value2", TextBox9.Text),
-            new SqlParameter("@value3", TextBox10.Text),
-            new SqlParameter("@value4", TextBox11.Text));
+            new MySqlParameter("@value1", TextBox8.Text),
+            new MySqlParameter("@value2", TextBox9.Text),
+            new MySqlParameter("@value3", TextBox10.Text),
+            new MySqlParameter("@value4", TextBox11.Text));
     }
     /// <summary>
     /// 创建数据库表和存储过程
@@ -148,11 +148,11 @@ public partial class install_stall_1 : System.Web.UI.Page
     /// </summary>
     /// <param name="sql">sql语句</param>
     /// <param name="parameters">sql参数</param>
-    private bool ExecuteNonQuery(string sql, params SqlParameter[] parameters)
+    private bool ExecuteNonQuery(string sql, params MySqlParameter[] parameters)
     {
         string conStr = "server=" + TextBox1.Text + ";uid=" + TextBox2.Text + ";pwd=" + TextBox3.Text + ";database=" + TextBox4.Text + "";
-        SqlConnection mycon = new SqlConnection(conStr);
-        using (SqlCommand cmd = new SqlCommand())
+        MySqlConnection mycon = new MySqlConnection(conStr);
+        using (MySqlCommand cmd = new MySqlCommand())
         {
             mycon.Open();
             cmd.Connection = mycon;

@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Member_Erro" %>
+<html>
+<head><meta charset="utf-8" /><title>提示</title></head>
+<body>
+<p><asp:Label ID="Lab" runat="server" /></p>
+<p><a id="Href1" runat="server" href="#">3秒后自动返回, 或点此返回</a></p>
+</body>
+</html>

@@ -1,0 +1,3 @@
+public partial class member_left {
+    protected global::System.Web.UI.WebControls.Repeater Rep_parent;
+}

@@ -1,0 +1,5 @@
+public partial class Admin_Link_List {
+    protected global::System.Web.UI.WebControls.Repeater Repeater1;
+    protected global::Controls_FormPaging_Rep FormPaging_Rep1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
