@@ -47,12 +47,14 @@ http {
             fastcgi_pass 127.0.0.1:$fcgi;
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
+            fastcgi_read_timeout 600s;
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
         }
     }
 }
 CONF
-    fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$fcgi > "$run/mono.log" 2>&1 &
+    # the installer rewrites web.config while its request runs: watching files would unload the site mid-install
+    MONO_MANAGED_WATCHER=disabled fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$fcgi > "$run/mono.log" 2>&1 &
     echo $! > "$run/mono.pid"
     nginx -c "$run/nginx.conf"
 }

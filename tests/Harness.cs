@@ -206,6 +206,7 @@ public class WebPage
                 var type = input.Type.ToLowerInvariant();
                 if (type is "submit" or "image" or "button" or "reset" or "file") continue;
                 if (type is "checkbox" or "radio" && !input.IsChecked) continue;
+                if (type is "radio") form.RemoveAll(p => p.Key == name); // a browser keeps the last checked radio
                 form.Add(new(name, type is "checkbox" or "radio" && !input.HasAttribute("value") ? "on" : input.Value));
             }
             else if (e is IHtmlSelectElement select)

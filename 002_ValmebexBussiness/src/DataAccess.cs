@@ -1,5 +1,6 @@
 using System.Collections;
-using System.Configuration;
+using System.Web;
+using System.Xml;
 using System.Data;
 using System.Data.Common;
 using MySqlConnector;
@@ -14,9 +15,16 @@ namespace Valmebex.DataAccess
         public static readonly Database db = new Database();
         public static readonly DataQuery GetData = new DataQuery();
 
+        /// <summary>
+        /// Conn 从 web.config 文件读取: 安装程序在网站运行时改写它, 而宿主不重新载入配置
+        /// (fastcgi-mono-server4 在 MONO_MANAGED_WATCHER=disabled 下运行, 否则改写会在安装途中卸载网站)
+        /// </summary>
         internal static MySqlConnection Connection()
         {
-            return new MySqlConnection(ConfigurationManager.ConnectionStrings["Conn"].ConnectionString);
+            XmlDocument config = new XmlDocument();
+            config.Load(HttpRuntime.AppDomainAppPath + "web.config");
+            XmlNode conn = config.SelectSingleNode("/configuration/connectionStrings/add[@name='Conn']");
+            return new MySqlConnection(conn.Attributes["connectionString"].Value);
         }
     }
 

@@ -14,9 +14,9 @@ public partial class Admin_sys_affiche_add : BasePage
     {
         if (!IsPostBack)
         {
-            if (Session["u_name"] != null)
+            if (Session["uname"] != null)
             {
-                aff_user.Text = Session["u_name"].ToString();
+                aff_user.Text = Session["uname"].ToString();
             }
 
         }

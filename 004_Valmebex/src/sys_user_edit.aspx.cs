@@ -76,6 +76,7 @@ public partial class admin_user_sys_user_edit : BasePage
             } 
 
             User model = new User();
+            model.u_id = uid;
             model.u_name = Lab_uname.Text;
             model.u_pass = _pa;
             model.u_nc = txt_nichen.Text;
