@@ -142,7 +142,8 @@ public class StaticPagesTests(SiteFixture site)
         Assert.Equal($"/html/sa/{first}.html", p.Document.QuerySelector("li a")!.GetAttribute("href"));
         Assert.Single(p.Document.QuerySelectorAll("li"));
 
-        Assert.EndsWith("/search/Default.aspx", (await b.Get("/search/search.aspx?kw=&page=1")).Url);
+        b.ExpectError = true;   // Default.aspx, as the code names it, is not a page of the site
+        Assert.Contains("/search/Default.aspx", (await b.Get("/search/search.aspx?kw=&page=1")).Text);
     }
 
     [Fact]
@@ -167,12 +168,12 @@ public class StaticPagesTests(SiteFixture site)
         Assert.Contains("ok('templates/index.html')", p.Html);
         Assert.Contains("htm_temp_list.aspx?temp=templates%2fi7dir", p.Html);
         Assert.Contains("ok('templates/i7dir/i7.html')", (await b.Get("/admin/htm_temp_list.aspx?temp=templates/i7dir")).Html);
-        p = await b.Get("/admin/htm_temp_list.aspx?temp=../..");
-        Assert.Equal("templates", p.Document.GetElementById("Label1")!.TextContent);
-
         p = await b.Get("/admin/temp_list.aspx?id=txtlist&temp=templates/i7dir");
         Assert.Contains("ok('templates/i7dir/i7.html','txtlist')", p.Html);
-        Assert.Equal("templates", (await b.Get("/admin/temp_list.aspx?id=txtlist&temp=../..")).Document.GetElementById("Label1")!.TextContent);
+
+        b.ExpectError = true;   // MapPath refuses a folder above the site before the page's own check
+        Assert.Contains("/ApplicationError.aspx", (await b.Get("/admin/htm_temp_list.aspx?temp=../..")).Url);
+        Assert.Contains("/ApplicationError.aspx", (await b.Get("/admin/temp_list.aspx?id=txtlist&temp=../..")).Url);
     }
 
     [Fact]

@@ -40,7 +40,7 @@ public partial class Member_Erro : System.Web.UI.Page
         {
             return false;
         }
-        if (uri.IsAbsoluteUri)
+        if (uri.IsAbsoluteUri && !uri.IsFile)
         {
             return (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
                 && string.Equals(uri.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase);

@@ -132,10 +132,10 @@ public partial class admin_htm_list : Valmebex.Bussiness.BasePage
             {
                 Valmebex.Bussiness.Formpage page = new Valmebex.Bussiness.Formpage();
                 int pagesize = GetPage(row);
-                string col = "colid=" + row["cl_id"].ToString();
+                string col = "colid=" + row["cl_id"].ToString() + " and audit=1";
                 DataView view = page.PageRow("Fm_model_article_view", "docid", pagesize, 1, col) as DataView;
-                // The first row of the paging view carries the total number of documents in the
-                // section.
+                // The first row of the paging view carries the total number of audited documents in
+                // the section.
                 int countnum = int.Parse(view[0]["total"].ToString());
                 //总页
                 int jump = 0;

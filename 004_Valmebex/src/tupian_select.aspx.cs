@@ -32,7 +32,9 @@ public partial class admin_tupian_select : System.Web.UI.Page
 
                 // Both paths are made full so ".." segments are resolved before they are compared.
                 string basePath = Path.GetFullPath(Server.MapPath("../")).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
-                string targetPath = Path.GetFullPath(Server.MapPath("../" + temp + ""));
+                // MapPath refuses a path above the root; that also counts as outside.
+                string targetPath = "";
+                try { targetPath = Path.GetFullPath(Server.MapPath("../" + temp + "")); } catch (HttpException) { }
                 // Any folder resolving outside the site root falls back to "upload".
                 if (!IsUnderBase(basePath, targetPath))
                 {

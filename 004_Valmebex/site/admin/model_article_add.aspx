@@ -17,7 +17,7 @@
 <tr><td>来源</td><td><asp:TextBox ID="source" runat="server" /><asp:DropDownList ID="Drop_source" runat="server" onchange="document.getElementById('source').value=this.value;" /></td></tr>
 <tr><td>内容</td><td><FCKeditorV2:FCKeditor ID="FCKeditor1" runat="server" /></td></tr>
 <tr><td>评论</td><td><asp:CheckBox ID="comment" runat="server" Text="允许评论" Checked="true" /></td></tr>
-<tr><td>生成</td><td><input type="radio" id="html_true" name="html" value="1" runat="server" />静态 <input type="radio" id="html_false" name="html" value="0" runat="server" checked="checked" />动态</td></tr>
+<tr><td>生成</td><td><input type="radio" id="html_true" name="html" value="1" runat="server" />静态 <input type="radio" id="html_false" name="html" value="0" runat="server" checked="true" />动态</td></tr>
 <tr><td>点击数</td><td><asp:TextBox ID="click" runat="server" Text="0" /><asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="click" ValidationExpression="\d+" ErrorMessage="请输入数字" /></td></tr>
 <tr><td>关键字</td><td><asp:TextBox ID="keywords" runat="server" /></td></tr>
 <tr><td>摘要</td><td><asp:TextBox ID="intro" runat="server" TextMode="MultiLine" /></td></tr>
