@@ -47,6 +47,7 @@ namespace ATL.IO
         {
             from = from.TrimEnd('/', '\\');
             to = to.TrimEnd('/', '\\');
+            if (from == to) return;
             if (!Directory.Exists(from))
             {
                 CreateFolder(to);

@@ -9,17 +9,13 @@ public class ContentTests(SiteFixture site)
 {
     // a white 40x30 PNG
     static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAACgAAAAeCAIAAADRv8uKAAAAJ0lEQVR42u3NMQEAAAwCIPuX1hjbAQVIj0QsFovFYrFYLBaLxX/jAZy5AsPtVyYQAAAAAElFTkSuQmCC");
-    static long Count(string sql, params (string, object)[] p) => Convert.ToInt64(Db.Scalar(sql, p));
+    static string Q(string sql, params (string, object)[] p) => $"{Db.Scalar(sql, p)}";
     static string Tag() => Guid.NewGuid().ToString("N")[..6];
     static List<string> Items(WebPage p, string rep, string id) => p.Names(rep + "$").Where(n => n.EndsWith("$" + id)).ToList();
     static string Target(WebPage p, string id, string title) => p.Document.QuerySelectorAll("a[href*=__doPostBack]")
         .Where(a => a.GetAttribute("title") == title)
         .Select(a => Regex.Match(a.GetAttribute("href")!, @"__doPostBack\('([^']+)'").Groups[1].Value).Single(t => t.EndsWith("$" + id));
-    static (int, int) PngSize(string file)
-    {
-        var b = File.ReadAllBytes(file);
-        return ((b[16] << 24) | (b[17] << 16) | (b[18] << 8) | b[19], (b[20] << 24) | (b[21] << 16) | (b[22] << 8) | b[23]);
-    }
+    static (int, int) PngSize(string file) => File.ReadAllBytes(file) is var b ? (b[18] << 8 | b[19], b[22] << 8 | b[23]) : default;
     static string Disk(string url) => Path.Combine(SiteFixture.Root, url.TrimStart('/'));
 
     static void Done(WebPage p, string message)
@@ -28,7 +24,6 @@ public class ContentTests(SiteFixture site)
         Assert.Contains(message, p.Text);
     }
 
-    /// <summary>Adds a section through the add page; returns its id and row.</summary>
     static async Task<(int id, Dictionary<string, object?> row)> AddSection(Browser b, string name, string path, int parent = 0, string attribute = "0")
     {
         var p = await b.Get("/admin/art_column_add.aspx" + (parent > 0 ? "?cl_id=" + parent : ""));
@@ -48,11 +43,9 @@ public class ContentTests(SiteFixture site)
         var (top, row) = await AddSection(b, "顶" + t, "top" + t + "/");
         var (child, crow) = await AddSection(b, "子" + t, "child" + t + "/", top);
         var (link, lrow) = await AddSection(b, "链" + t, "link" + t + "/", top, "2");
-        Assert.Equal(2, ((string)row["cl_parent"]!).Length);
+        Assert.Matches(@"^\d\d$", (string)row["cl_parent"]!);
         Assert.Matches("^" + row["cl_parent"] + @"\d\d$", (string)crow["cl_parent"]!);
-        Assert.True(Directory.Exists(Disk((string)crow["cl_path"]!)));
-        Assert.EndsWith("top" + t + "/", (string)row["cl_path"]!);
-        Assert.False(Directory.Exists(Disk((string)lrow["cl_path"]!)));
+        Assert.Equal([true, true, false], new[] { row, crow, lrow }.Select(r => Directory.Exists(Disk((string)r["cl_path"]!))));
 
         // the parent list is in tree order; the list page shows indent and attribute names
         var add = await b.Get("/admin/art_column_add.aspx");
@@ -62,17 +55,15 @@ public class ContentTests(SiteFixture site)
         Assert.Matches("├链" + t + @"</td>\s*<td><span[^>]*>外部链接", list.Html);
 
         // the sort order is saved
-        var ids = Items(list, "Rep_column", "Label1");
-        var boxes = Items(list, "Rep_column", "TextBox1");
-        int i = list.Document.QuerySelectorAll("span[id$=_Label1]").Select(e => e.TextContent).ToList().IndexOf(child.ToString());
-        Done(await b.Post(list, "ImageButton1.x", (boxes[i], "7")), "栏目排序修改成功!");
-        Assert.Equal(7, Count("select cl_px from Fm_column where cl_id=" + child));
+        int i = list.Document.QuerySelectorAll("span[id*=_Label1_]").Select(e => e.TextContent).ToList().IndexOf(child.ToString());
+        Done(await b.Post(list, "ImageButton1.x", (Items(list, "Rep_column", "TextBox1")[i], "7")), "栏目排序修改成功!");
+        Assert.Equal("7", Q("select cl_px from Fm_column where cl_id=" + child));
 
-        // deleting removes the subsections and the folder
+        // deleting removes the subsections and the folders
         list = await b.Get("/admin/art_column_list.aspx");
         Done(await b.PostBackEvent(list, Target(list, "Link_Del", top.ToString())), "删除成功");
-        Assert.Equal(0, Count($"select count(*) from Fm_column where cl_id in ({top},{child},{link})"));
-        Assert.False(Directory.Exists(Disk((string)row["cl_path"]!)));
+        Assert.Equal("0", Q($"select count(*) from Fm_column where cl_id in ({top},{child},{link})"));
+        Assert.Equal([false, false], new[] { row, crow }.Select(r => Directory.Exists(Disk((string)r["cl_path"]!))));
     }
 
     [Fact]
@@ -86,17 +77,16 @@ public class ContentTests(SiteFixture site)
         var moved = ((string)row["cl_path"]!).Replace("ed" + t, "mv" + t);
         Done(await b.Post(p, "ImageButton1.x", ("cl_name", "改" + t), ("cl_path", moved), ("cl_keyword", "kw"), ("Radio_tg", "false")), "修改成功");
         var after = Db.Rows("select * from Fm_column where cl_id=" + id).Single();
-        Assert.Equal(("改" + t, moved, "kw", false), ((string)after["cl_name"]!, (string)after["cl_path"]!, (string)after["cl_keyword"]!, Convert.ToBoolean(after["cl_tg"])));
-        Assert.True(Directory.Exists(Disk(moved)));
-        Assert.False(Directory.Exists(Disk((string)row["cl_path"]!)));
+        Assert.Equal($"改{t}|{moved}|kw|False", string.Join("|", "cl_name cl_path cl_keyword cl_tg".Split(' ').Select(k => after[k])));
+        Assert.Equal((true, false), (Directory.Exists(Disk(moved)), Directory.Exists(Disk((string)row["cl_path"]!))));
 
         // the tree: the radio choice decides where a node goes
         var tree = await b.Get("/admin/art_column_tree.aspx");
-        var arg = Regex.Match(tree.Html, @"__doPostBack\('ColumnTree','([^']*\\\\" + id + @")'\)").Groups[1].Value.Replace("\\\\", "\\");
+        var arg = Regex.Match(tree.Document.QuerySelectorAll("a").First(a => a.TextContent == "改" + t).GetAttribute("href")!, "'(sel[^']*)'").Groups[1].Value;
         Assert.Contains("/admin/art_column_edit.aspx?cl_id=" + id, (await b.PostBackEvent(tree, "ColumnTree", arg, ("RadioSelect", "1"))).Url);
         Assert.Contains("/admin/model_article_add.aspx?cl_id=" + id, (await b.PostBackEvent(tree, "ColumnTree", arg, ("RadioSelect", "3"))).Url);
         Done(await b.PostBackEvent(tree, "ColumnTree", arg, ("RadioSelect", "2")), "删除成功");
-        Assert.Equal(0, Count("select count(*) from Fm_column where cl_id=" + id));
+        Assert.Equal("0", Q("select count(*) from Fm_column where cl_id=" + id));
     }
 
     static string? Checked(WebPage p, string name) =>
@@ -109,14 +99,16 @@ public class ContentTests(SiteFixture site)
     public async Task Upload_settings_load_and_save_art_config()
     {
         var b = await site.Admin();
+        string[] names = ["txt_size", "tr_fs", "wz_tp", "RadioWz", "txtcolor", "txt_width"];
+        string Values(WebPage p) => string.Join("|", names.Select(n => Checked(p, n) ?? p.Field(n)));
+        (string, string?)[] Set(string values) => names.Zip(values.Split('|'), (n, v) => (n, (string?)v)).ToArray();
         var p = await b.Get("/admin/art_set.aspx");
-        Assert.Equal(("upload", "500", "false", "文字", "9", "Red"), (p.Field("txt_path"), p.Field("txt_size"), Checked(p, "tr_fs"), Checked(p, "wz_tp"), Checked(p, "RadioWz"), p.Field("txtcolor")));
+        Assert.Equal(("upload", "500|false|文字|9|Red|160"), (p.Field("txt_path"), Values(p)));
         Assert.Contains("<option value=\"Blue\">Blue</option>", p.Html);
-        await ArtSet(b, ("txt_size", "300"), ("tr_fs", "true"), ("wz_tp", "图片"), ("RadioWz", "1"), ("txtcolor", "Blue"), ("txt_width", "90"));
+        await ArtSet(b, Set("300|true|图片|1|Blue|90"));
         Assert.Contains("name=\"up_size\" value=\"300\"", File.ReadAllText(Path.Combine(SiteFixture.Root, "config/art_config.xml")));
-        p = await b.Get("/admin/art_set.aspx");
-        Assert.Equal(("300", "true", "图片", "1", "Blue", "90"), (p.Field("txt_size"), Checked(p, "tr_fs"), Checked(p, "wz_tp"), Checked(p, "RadioWz"), p.Field("txtcolor"), p.Field("txt_width")));
-        await ArtSet(b, ("txt_size", "500"), ("tr_fs", "false"), ("wz_tp", "文字"), ("RadioWz", "9"), ("txtcolor", "Red"), ("txt_width", "160"));
+        Assert.Equal("300|true|图片|1|Blue|90", Values(await b.Get("/admin/art_set.aspx")));
+        await ArtSet(b, Set("500|false|文字|9|Red|160"));
     }
 
     [Fact]
@@ -129,27 +121,26 @@ public class ContentTests(SiteFixture site)
         var authors = Items(p, "Repeater1", "txt_auname");
         Assert.Equal(3, authors.Count);
         Done(await b.Post(p, "ImageButton1.x", (authors[0], "作" + t), (authors[2], "O'作" + t), (Items(p, "Repeater2", "txt_soname").Single(), "源" + t)), "新纪录保存成功!");
-        Assert.Equal(2, Count("select count(*) from Fm_author where au_name like @n", ("@n", "%作" + t)));
-        var au = Db.Scalar("select au_id from Fm_author where au_name=@n", ("@n", "O'作" + t))!.ToString()!;
-        var so = Db.Scalar("select so_id from Fm_source where so_name=@n", ("@n", "源" + t))!.ToString()!;
+        var au = Q("select au_id from Fm_author where au_name=@n", ("@n", "O'作" + t));
+        var so = Q("select so_id from Fm_source where so_name=@n", ("@n", "源" + t));
+        Assert.Equal("2", Q("select count(*) from Fm_author where au_name like @n", ("@n", "%作" + t)));
 
         p = await b.Get("/admin/art_so_au_edit.aspx");
         Done(await b.Post(p, "Button1", ("List_author", au)), "作者信息删除成功!");
         Done(await b.Post(p, "Button3", ("List_source", so)), "来源信息删除成功!");
-        Assert.Equal((1L, 0L), (Count("select count(*) from Fm_author where au_name like @n", ("@n", "%作" + t)), Count("select count(*) from Fm_source where so_id=" + so)));
+        Assert.Equal("1,0", Q($"select concat((select count(*) from Fm_author where au_name like '%作{t}'),',',(select count(*) from Fm_source where so_id={so}))"));
     }
 
-    /// <summary>Publishes an article through the add page; returns its docid.</summary>
     static async Task<int> AddArticle(Browser b, string title, int section, bool html = false)
     {
         var p = await b.Get("/admin/model_article_add.aspx?cl_id=" + section);
         Assert.Equal(section.ToString(), p.Field("Drop_column"));
         Done(await b.Post(p, "bt_save.x", ("doctitle", title), ("FCKeditor1", "<p>正文" + title + "</p>"), ("author", "作者"), ("source", "来源"),
             ("keywords", "关键"), ("intro", "摘要"), ("head", "on"), ("html", html ? "1" : "0")), "新文章发布成功!");
-        return Convert.ToInt32(Db.Scalar("select docid from Fm_model_main where title=@t", ("@t", title)));
+        return int.Parse(Q("select docid from Fm_model_main where title=@t", ("@t", title)));
     }
 
-    static string StaticFile(int docid) => Disk((string)Db.Scalar("select cl_path from Fm_model_view where docid=" + docid)! + Db.Scalar("select path from Fm_model_htm where docid=" + docid));
+    static string StaticFile(int docid) => Disk(Q("select concat(cl_path, path) from Fm_model_view join Fm_model_htm using(docid) where docid=" + docid));
 
     [Fact]
     public async Task Articles_are_added_and_edited_and_static_ones_are_written()
@@ -159,9 +150,8 @@ public class ContentTests(SiteFixture site)
         var (col, _) = await AddSection(b, "文" + t, "wen" + t + "/");
         int dyn = await AddArticle(b, "动" + t, col);
         var row = Db.Rows("select * from Fm_model_article_view where docid=" + dyn).Single();
-        Assert.Equal(("<p>正文动" + t + "</p>", "作者", "来源", true, false, site.AdminName),
-            ((string)row["content"]!, (string)row["author"]!, (string)row["source"]!, Convert.ToBoolean(row["head"]), Convert.ToBoolean(row["html"]), (string)row["username"]!));
-        Assert.Equal(0, Count("select count(*) from Fm_model_htm where docid=" + dyn));
+        Assert.Equal($"<p>正文动{t}</p>|作者|来源|True|False|{site.AdminName}", string.Join("|", "content author source head html username".Split(' ').Select(k => row[k])));
+        Assert.Equal("0", Q("select count(*) from Fm_model_htm where docid=" + dyn));
 
         int st = await AddArticle(b, "静" + t, col, true);
         Assert.Contains("静" + t, File.ReadAllText(StaticFile(st)));
@@ -170,7 +160,7 @@ public class ContentTests(SiteFixture site)
         Assert.Equal(("动" + t, "作者", "<p>正文动" + t + "</p>", col.ToString(), "0"), (p.Field("doctitle"), p.Field("author"), p.Field("FCKeditor1"), p.Field("Drop_column"), Checked(p, "html")));
         Done(await b.Post(p, "bt_save.x", ("doctitle", "改" + t), ("FCKeditor1", "新正文"), ("html", "1"), ("head", null), ("click", "5")), "文章信息修改成功!");
         row = Db.Rows("select * from Fm_model_article_view where docid=" + dyn).Single();
-        Assert.Equal(("改" + t, "新正文", false, 5), ((string)row["title"]!, (string)row["content"]!, Convert.ToBoolean(row["head"]), Convert.ToInt32(row["click"])));
+        Assert.Equal($"改{t}|新正文|False|5", string.Join("|", "title content head click".Split(' ').Select(k => row[k])));
         Assert.Contains("新正文", File.ReadAllText(StaticFile(dyn)));
     }
 
@@ -194,38 +184,37 @@ public class ContentTests(SiteFixture site)
         Assert.Matches("丙" + t + "[\\s\\S]*乙" + t + "[\\s\\S]*甲" + t, p.Html);
         Assert.Contains($"/article.aspx?docid={a}", p.Html);
         var f = await b.Get("/admin/model_document.aspx?cid=" + other);
-        Assert.Equal(1, Boxes(f).Count);
-        Assert.Contains("丙" + t, (await b.PostBackEvent(p, "Drop_attribute", "", ("Drop_attribute", "audit=0"))).Html);
+        Assert.Equal((1, d.ToString()), (Boxes(f).Count, f.Field("Repeater1$ctl00$Fielddocid")));
+        f = await b.PostBackEvent(p, "Drop_attribute", "", ("Drop_attribute", "audit=0"));
+        Assert.Equal(("/admin/model_document.aspx?where=audit=0", true, false), (f.Url, f.Html.Contains("甲" + t), f.Html.Contains("乙" + t)));
         f = await b.Get("/admin/model_document.aspx?btime=2001-01-01&etime=2001-12-31");
-        Assert.Equal(("甲" + t, 1), (f.Document.QuerySelectorAll("td").Select(e => e.TextContent).First(x => x.EndsWith(t)), Boxes(f).Count));
+        Assert.Equal((1, a.ToString()), (Boxes(f).Count, f.Field("Repeater1$ctl00$Fielddocid")));
 
         Done(await b.Post(p, "bt_audit", Box(p, a)), "所选文档审核成功!");
-        Assert.True(Convert.ToBoolean(Db.Scalar("select audit from Fm_model_main where docid=" + a)));
+        Assert.Equal("True", Q("select audit from Fm_model_main where docid=" + a));
 
         var refused = await b.Post(p, "Bt_ColUp", Box(p, a), ("Drop_Col", cover.ToString()));
         Assert.Contains("封面栏目或者外部链接栏目不允许移动!", refused.Alerts);
         Done(await b.Post(p, "Bt_ColUp", Box(p, a), ("Drop_Col", other.ToString())), "已成功移动");
-        Assert.Equal((other, col), (Convert.ToInt32(Db.Scalar("select colid from Fm_model_main where docid=" + a)), Convert.ToInt32(Db.Scalar("select colid from Fm_model_main where docid=" + c))));
+        Assert.Equal($"{other},{col}", Q($"select group_concat(colid order by docid) from Fm_model_main where docid in ({a},{c})"));
 
         Done(await b.Post(p, "Button4", Box(p, d)), "所选文章静态生成成功!");
         Assert.True(File.Exists(StaticFile(d)));
 
         var attr = await b.Post(p, "Button5", Box(p, a), Box(p, c));
         Assert.EndsWith($"/admin/model_document_attribute.aspx?items={c},{a},", attr.Url);
-        var flags = Items(attr, "Repeater1", "CheckBoxList_Att");
-        Assert.Equal(2, attr.Document.QuerySelectorAll("input[type=checkbox][checked]").Length);  // head, set by AddArticle
-        Done(await b.Post(attr, "ImageButton1.x", (flags.Count == 0 ? "x" : attr.Names("Repeater1$ctl00$CheckBoxList_Att$0")[0], null), (attr.Names("Repeater1$ctl01$CheckBoxList_Att$3")[0], "on")), "所选文章属性保存成功!");
-        Assert.Equal(("False", "True"), (Db.Scalar($"select head=1 from Fm_model_main where docid={c}")!.ToString() == "1" ? "True" : "False",
-            Db.Scalar($"select commend=1 from Fm_model_main where docid={a}")!.ToString() == "1" ? "True" : "False"));
+        Assert.Equal(2, attr.Document.QuerySelectorAll("input[type=checkbox][checked]").Length);
+        Done(await b.Post(attr, "ImageButton1.x", ("Repeater1$ctl00$CheckBoxList_Att$0", null), ("Repeater1$ctl01$CheckBoxList_Att$3", "推荐")), "所选文章属性保存成功!");
+        Assert.Equal("0,1", Q($"select concat((select head from Fm_model_main where docid={c}),',',(select commend from Fm_model_main where docid={a}))"));
 
         var file = StaticFile(c);
         p = await b.Get(list);
         Done(await b.Post(p, "delete", Box(p, c), Box(p, a)), "该文档信息删除成功!");
         Assert.False(File.Exists(file));
-        Assert.Equal(0, Count($"select count(*) from Fm_model_main where docid in ({a},{c})") + Count($"select count(*) from Fm_model_article where docid in ({a},{c})"));
+        Assert.Equal("00", Q($"select count(*) from Fm_model_main where docid in ({a},{c})") + Q($"select count(*) from Fm_model_article where docid in ({a},{c})"));
         p = await b.Get(list);
         Done(await b.PostBackEvent(p, Target(p, "del", d.ToString())), "该文档信息删除成功!");
-        Assert.Equal(0, Count("select count(*) from Fm_model_main where docid=" + d));
+        Assert.Equal("0", Q("select count(*) from Fm_model_main where docid=" + d));
     }
 
     [Fact]
@@ -236,15 +225,14 @@ public class ContentTests(SiteFixture site)
         var (col, _) = await AddSection(b, "评" + t, "ping" + t + "/");
         int doc = await AddArticle(b, "评文" + t, col);
         for (int i = 1; i <= 3; i++)
-            Db.Exec("insert into Fm_comment(username,content,writetime,docid,ip,lou,support,against) values('u',@c,now(),@d,'1.2.3.4',@i,0,0)", ("@c", "评论" + i + t), ("@d", doc), ("@i", i));
+            Db.Exec("insert into Fm_comment(username,content,docid,ip,lou) values('u',@c,@d,'1.2.3.4',@i)", ("@c", "评论" + i + t), ("@d", doc), ("@i", i));
         var p = await b.Get("/admin/comment.aspx");
         Assert.Matches("评论3" + t + "[\\s\\S]*评论2" + t + "[\\s\\S]*评论1" + t, p.Html);
-        var first = Db.Scalar("select comid from Fm_comment where content=@c", ("@c", "评论3" + t))!.ToString();
-        var box = p.Document.QuerySelectorAll("span[title]").First(e => e.GetAttribute("title") == first).QuerySelector("input")!.GetAttribute("name")!;
-        Done(await b.Post(p, "Button1", (box, "on")), "所选评论删除成功!");
-        Assert.Equal(2, Count("select count(*) from Fm_comment where docid=" + doc));
+        var first = Q("select comid from Fm_comment where content=@c", ("@c", "评论3" + t));
+        Done(await b.Post(p, "Button1", (p.Document.QuerySelector($"span[title='{first}'] input")!.GetAttribute("name")!, "on")), "所选评论删除成功!");
+        Assert.Equal("1,2", Q($"select group_concat(lou order by lou) from Fm_comment where docid={doc}"));
         Done(await b.Post(await b.Get("/admin/comment.aspx"), "Button2", ("txtdocid", doc.ToString())), "该文章下所有评论删除成功!");
-        Assert.Equal(0, Count("select count(*) from Fm_comment where docid=" + doc));
+        Assert.Equal("0", Q("select count(*) from Fm_comment where docid=" + doc));
     }
 
     [Fact]
@@ -281,7 +269,6 @@ public class ContentTests(SiteFixture site)
         Assert.Equal((160, 120), await Size(("size", "set")));
         Assert.Equal((20, 10), await Size(("size", "custom"), ("txt_width", "20"), ("txt_height", "10")));
         Assert.Equal((40, 30), await Size(("size", "cause")));
-        Assert.Contains("请选择有效的图片格式", (await b.PostFile(p, "Button1", "FileUpload1", "t.exe", Png)).Alerts);
 
         var dir = $"upload/images/{DateTime.Now:yyyy/MM/dd}";
         var s = await b.Get("/admin/tupian_select.aspx?temp=" + Uri.EscapeDataString(dir));

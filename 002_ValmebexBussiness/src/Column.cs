@@ -67,7 +67,7 @@ namespace Valmebex.Bussiness
             for (int i = 0; i < d.Count; i++)
             {
                 column.cl_id = Int32.Parse(d[i]["cl_id"].ToString());//å é¤ç®å½ID
-                if (scolumn.Column_del(column) == false)
+                if (scolumn.Column_del(column))
                 {
                     if (Int32.Parse(d[i]["cl_attribute"].ToString()) != 2)
                     {

@@ -5,7 +5,7 @@
 <body>
 <form id="form1" runat="server">
 <table>
-<asp:Repeater ID="Repeater1" runat="server">
+<asp:Repeater ID="Repeater1" runat="server" ClientIDMode="AutoID">
 <ItemTemplate>
 <tr><td>文档 <span id="docid" runat="server" InnerText='<%# Eval("docid") %>' /></td>
 <td><asp:CheckBoxList ID="CheckBoxList_Att" runat="server" RepeatDirection="Horizontal">
