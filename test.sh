@@ -20,4 +20,7 @@ start_db "vtest_$NAME" vtest vtest
 serve "$OUT/site" "$PORT" "$RUN"
 [ "$KEEP" = 1 ] || trap 'stop_serving "$RUN"' EXIT
 export VALMEBEX_URL="http://127.0.0.1:$PORT" VALMEBEX_ROOT="$OUT/site" VALMEBEX_DB_NAME="vtest_$NAME"
-dotnet test "$OUT/src/tests" --logger "console;verbosity=normal" "$@"
+set -o pipefail
+dotnet test "$OUT/src/tests" --logger "console;verbosity=normal" "$@" | tee "$OUT/test.log"
+# the plain closing line: N passed, N failed
+echo "$(grep -c '^\s*Passed ' "$OUT/test.log") passed, $(grep -c '^\s*Failed ' "$OUT/test.log") failed"

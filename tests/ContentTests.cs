@@ -79,6 +79,9 @@ public class ContentTests(SiteFixture site)
         var after = Db.Rows("select * from Fm_column where cl_id=" + id).Single();
         Assert.Equal($"改{t}|{moved}|kw|False", string.Join("|", "cl_name cl_path cl_keyword cl_tg".Split(' ').Select(k => after[k])));
         Assert.Equal((true, false), (Directory.Exists(Disk(moved)), Directory.Exists(Disk((string)row["cl_path"]!))));
+        // saving again with the same path keeps the folder
+        Done(await b.Post(await b.Get("/admin/art_column_edit.aspx?cl_id=" + id), "ImageButton1.x"), "修改成功");
+        Assert.True(Directory.Exists(Disk(moved)));
 
         // the tree: the radio choice decides where a node goes
         var tree = await b.Get("/admin/art_column_tree.aspx");
