@@ -16,12 +16,6 @@ namespace FredCK.FCKeditorV2
             set { ViewState["Value"] = value; }
         }
 
-        protected override void OnPreRender(System.EventArgs e)
-        {
-            base.OnPreRender(e);
-            if (Page != null) Page.RegisterRequiresPostBack(this);
-        }
-
         protected override void Render(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);

@@ -1,5 +1,6 @@
-using System.Text.RegularExpressions;
 using Xunit;
+
+using static Valmebex.Tests.Check;
 
 namespace Valmebex.Tests;
 
@@ -10,18 +11,8 @@ public class AdminSettingsTests(SiteFixture site)
     static string Span(WebPage p, string id) => p.Document.GetElementById(id)?.TextContent ?? "";
     static string? Checked(WebPage p, string name) =>
         p.Document.QuerySelectorAll("input[type=radio][checked]").LastOrDefault(e => e.GetAttribute("name") == name)?.GetAttribute("value");
-    static List<string> Boxes(WebPage p, string id) => p.Names("GridView1$").Where(n => n.EndsWith("$" + id)).ToList();
-    /// <summary>The postback target of the LinkButton with this id (and tooltip) in a repeater.</summary>
-    static string Target(WebPage p, string id, string? title = null) => p.Document.QuerySelectorAll("a[href*=__doPostBack]")
-        .Where(a => title == null || a.GetAttribute("title") == title)
-        .Select(a => Regex.Match(a.GetAttribute("href")!, @"__doPostBack\('([^']+)'").Groups[1].Value).Single(t => t.EndsWith("$" + id));
+    static List<string> Boxes(WebPage p, string id) => Items(p, "GridView1", id);
     static long Count(string sql, params (string, object)[] p) => Convert.ToInt64(Db.Scalar(sql, p));
-
-    static void Done(WebPage p, string message)
-    {
-        Assert.Contains("/admin/Erro.aspx", p.Url);
-        Assert.Contains(message, p.Text);
-    }
 
     [Fact]
     public async Task Site_settings_show_the_row_and_save_every_field()

@@ -1,6 +1,8 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
+using static Valmebex.Tests.Check;
+
 namespace Valmebex.Tests;
 
 /// <summary>Issue 6: sections, upload settings, authors and sources, articles, comments, uploads.</summary>
@@ -11,18 +13,8 @@ public class ContentTests(SiteFixture site)
     static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAACgAAAAeCAIAAADRv8uKAAAAJ0lEQVR42u3NMQEAAAwCIPuX1hjbAQVIj0QsFovFYrFYLBaLxX/jAZy5AsPtVyYQAAAAAElFTkSuQmCC");
     static string Q(string sql, params (string, object)[] p) => $"{Db.Scalar(sql, p)}";
     static string Tag() => Guid.NewGuid().ToString("N")[..6];
-    static List<string> Items(WebPage p, string rep, string id) => p.Names(rep + "$").Where(n => n.EndsWith("$" + id)).ToList();
-    static string Target(WebPage p, string id, string title) => p.Document.QuerySelectorAll("a[href*=__doPostBack]")
-        .Where(a => a.GetAttribute("title") == title)
-        .Select(a => Regex.Match(a.GetAttribute("href")!, @"__doPostBack\('([^']+)'").Groups[1].Value).Single(t => t.EndsWith("$" + id));
     static (int, int) PngSize(string file) => File.ReadAllBytes(file) is var b ? (b[18] << 8 | b[19], b[22] << 8 | b[23]) : default;
     static string Disk(string url) => Path.Combine(SiteFixture.Root, url.TrimStart('/'));
-
-    static void Done(WebPage p, string message)
-    {
-        Assert.Contains("/admin/Erro.aspx", p.Url);
-        Assert.Contains(message, p.Text);
-    }
 
     static async Task<(int id, Dictionary<string, object?> row)> AddSection(Browser b, string name, string path, int parent = 0, string attribute = "0")
     {

@@ -1,13 +1,12 @@
-using System.Security.Cryptography;
-using System.Text;
 using Xunit;
+
+using static Valmebex.Tests.Check;
 
 namespace Valmebex.Tests;
 
 [Collection("site")]
 public class FrontEndTests(SiteFixture site)
 {
-    static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s)));
     static int Int(string sql, params (string, object)[] p) => Convert.ToInt32(Db.Scalar(sql, p));
     static string? Id(WebPage p, string id, string attr = "") =>
         attr == "" ? p.Document.GetElementById(id)?.TextContent.Trim() : p.Document.GetElementById(id)?.GetAttribute(attr);

@@ -1,5 +1,6 @@
 // Drives the running site over HTTP as a browser does: cookies, WebForms postbacks, redirects.
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using AngleSharp.Dom;
@@ -219,6 +220,27 @@ public class WebPage
         }
         return form;
     }
+}
+
+/// <summary>Checks and look-ups that several test classes use.</summary>
+public static class Check
+{
+    public static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s)));
+
+    /// <summary>The admin message page (Erro.aspx) showing this message.</summary>
+    public static void Done(WebPage p, string message)
+    {
+        Assert.Contains("/admin/Erro.aspx", p.Url);
+        Assert.Contains(message, p.Text);
+    }
+
+    /// <summary>Names of the inputs with this id in the rows of a repeater or grid.</summary>
+    public static List<string> Items(WebPage p, string rep, string id) => p.Names(rep + "$").Where(n => n.EndsWith("$" + id)).ToList();
+
+    /// <summary>The postback target of the LinkButton with this id (and tooltip) in a repeater or grid.</summary>
+    public static string Target(WebPage p, string id, string? title = null) => p.Document.QuerySelectorAll("a[href*=__doPostBack]")
+        .Where(a => title == null || a.GetAttribute("title") == title)
+        .Select(a => Regex.Match(a.GetAttribute("href")!, @"__doPostBack\('([^']+)'").Groups[1].Value).Single(t => t.EndsWith("$" + id));
 }
 
 /// <summary>The test database, to check what the pages stored.</summary>

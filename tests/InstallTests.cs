@@ -1,13 +1,13 @@
-using System.Security.Cryptography;
 using System.Text;
 using Xunit;
+
+using static Valmebex.Tests.Check;
 
 namespace Valmebex.Tests;
 
 [Collection("site")]
 public class InstallTests(SiteFixture site)
 {
-    static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s)));
 
     [Fact]
     public void Install_creates_schema_administrator_settings_and_connection()

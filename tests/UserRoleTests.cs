@@ -1,6 +1,6 @@
-using System.Security.Cryptography;
-using System.Text;
 using Xunit;
+
+using static Valmebex.Tests.Check;
 
 namespace Valmebex.Tests;
 
@@ -8,7 +8,6 @@ namespace Valmebex.Tests;
 public class UserRoleTests(SiteFixture site)
 {
     const string U = "/admin/user/";
-    static string Md5(string s) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(s)));
     static int Id(string sql, params (string, object)[] p) => Convert.ToInt32(Db.Scalar(sql, p));
 
     static int NewRole(string name, int gid)
