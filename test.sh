@@ -15,8 +15,9 @@ tar --exclude=./out --exclude='*/obj' --exclude='*/bin' --exclude=./.git -cf - .
 "$OUT/src/build.sh" "$OUT/site"
 # the captcha fixture goes into the served output only
 mkdir -p "$OUT/site/testkit" && cp tests/testkit/code.aspx "$OUT/site/testkit/"
-mysql -e "drop database if exists \`vtest_$NAME\`" 2>/dev/null || true
 start_db "vtest_$NAME" vtest vtest
+# an empty database each run (start_db first: the drop needs the server up)
+mysql -e "drop database \`vtest_$NAME\`; create database \`vtest_$NAME\` character set utf8mb4"
 serve "$OUT/site" "$PORT" "$RUN"
 [ "$KEEP" = 1 ] || trap 'stop_serving "$RUN"' EXIT
 export VALMEBEX_URL="http://127.0.0.1:$PORT" VALMEBEX_ROOT="$OUT/site" VALMEBEX_DB_NAME="vtest_$NAME"
