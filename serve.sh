@@ -1,5 +1,5 @@
 # Functions shared by start.sh and test.sh (sourced): packages, MariaDB, fastcgi-mono-server4 + nginx.
-PACKAGES="mono-devel mono-fastcgi-server4 nginx-light mariadb-server libgdiplus fonts-dejavu-core"
+PACKAGES="mono-devel mono-fastcgi-server4 nginx-light mariadb-server libgdiplus fonts-dejavu-core fonts-liberation"
 
 install_packages() {
     local missing=""

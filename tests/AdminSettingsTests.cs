@@ -150,8 +150,9 @@ public class AdminSettingsTests(SiteFixture site)
         var pic = add.Field("txt_pic")!;
         Assert.Matches(@"^/upload/ad/\d+\.gif$", pic);
         Assert.True(File.Exists(SiteFixture.Root + pic));
-        Done(await b.Post(add, "ImageButton1.x", ("txt_letter", "广告一"), ("txt_url", "http://ad.example/"), ("txt_js", "")), "广告添加成功!");
-        var adid = Count("select adid from Fm_ad where acid=@c and adletter='广告一' and adpic=@p", ("@c", acid), ("@p", pic));
+        var js = "<script src=\"http://ads.example/a.js\"></script>";
+        Done(await b.Post(add, "ImageButton1.x", ("txt_letter", "广告一"), ("txt_url", "http://ad.example/"), ("txt_js", js)), "广告添加成功!");
+        var adid = Count("select adid from Fm_ad where acid=@c and adletter='广告一' and adpic=@p and adjs=@j", ("@c", acid), ("@p", pic), ("@j", js));
 
         var list = await b.Get("/admin/ad.aspx");
         Assert.Contains("广告一", list.Text);
@@ -161,8 +162,8 @@ public class AdminSettingsTests(SiteFixture site)
         var edit = await b.PostBackEvent(list, "GridView_ad", "Edit$0");
         edit = await b.PostFile(edit, "btn_save", "FileUpload1", "b.png", [1, 2, 3]);
         Assert.EndsWith(".png", edit.Field("txt_pic"));
-        Done(await b.Post(edit, "ImageButton1.x", ("txt_letter", "广告二")), "编辑完成");
-        Assert.Equal(edit.Field("txt_pic"), Db.Scalar("select adpic from Fm_ad where adid=@i and adletter='广告二'", ("@i", adid)));
+        Done(await b.Post(edit, "ImageButton1.x", ("txt_letter", "广告二"), ("txt_js", js + "<!-- b -->")), "编辑完成");
+        Assert.Equal(edit.Field("txt_pic"), Db.Scalar("select adpic from Fm_ad where adid=@i and adletter='广告二' and adjs=@j", ("@i", adid), ("@j", js + "<!-- b -->")));
 
         Done(await b.PostBackEvent(await b.Get("/admin/ad.aspx"), "GridView_ad", "Delete$0"), "删除成功");
         Assert.Equal(0, Count("select count(*) from Fm_ad"));
@@ -195,5 +196,17 @@ public class AdminSettingsTests(SiteFixture site)
         Done(await b.PostBackEvent(list, Target(list, "DeleteBtn", sid.ToString())), "单页删除成功!");
         Assert.False(File.Exists(file));
         Assert.Equal(0, Count("select count(*) from Fm_singlepage where sid=@s", ("@s", sid)));
+
+        // a missing template writes nothing; a path without "/" is written where the delete looks, under /admin/
+        Db.Exec("insert into Fm_singlepage(stitle,scontent,stemplates,spath) values('相对','x','none_i4.html','rel_i4.html')");
+        sid = Count("select sid from Fm_singlepage where stitle='相对'");
+        list = await b.Get("/admin/singlepage.aspx");
+        Assert.EndsWith("/admin/singlepage.aspx", (await b.PostBackEvent(list, Target(list, "WriteBtn", sid.ToString()))).Url);
+        Db.Exec("update Fm_singlepage set stemplates='single.html' where sid=@s", ("@s", sid));
+        Done(await b.PostBackEvent(list, Target(list, "WriteBtn", sid.ToString())), "单页生成成功!");
+        file = Path.Combine(SiteFixture.Root, "admin", "rel_i4.html");
+        Assert.True(File.Exists(file));
+        Done(await b.PostBackEvent(list, Target(list, "DeleteBtn", sid.ToString())), "单页删除成功!");
+        Assert.False(File.Exists(file));
     }
 }

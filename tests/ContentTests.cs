@@ -51,10 +51,15 @@ public class ContentTests(SiteFixture site)
         Done(await b.Post(list, "ImageButton1.x", (Items(list, "Rep_column", "TextBox1")[i], "7")), "栏目排序修改成功!");
         Assert.Equal("7", Q("select cl_px from Fm_column where cl_id=" + child));
 
-        // deleting removes the subsections and the folders
+        // deleting removes the subsections, the folders and the sections' documents
+        Db.Exec("insert into Fm_model_main(colid,title,audit) values(@c,'删随栏目',1)", ("@c", child));
+        var doc = Q("select max(docid) from Fm_model_main where colid=" + child);
+        Db.Exec($"insert into Fm_model_article(docid,content) values({doc},'x'); insert into Fm_model_htm(docid,path) values({doc},'{doc}.html')");
         list = await b.Get("/admin/art_column_list.aspx");
         Done(await b.PostBackEvent(list, Target(list, "Link_Del", top.ToString())), "删除成功");
         Assert.Equal("0", Q($"select count(*) from Fm_column where cl_id in ({top},{child},{link})"));
+        Assert.Equal("0", Q($"select (select count(*) from Fm_model_main where docid={doc}) + (select count(*) from Fm_model_article where docid={doc}) + (select count(*) from Fm_model_htm where docid={doc})"));
+        Assert.DoesNotContain("删随栏目", (await b.Get("/admin/model_document.aspx")).Text);
         Assert.Equal([false, false], new[] { row, crow }.Select(r => Directory.Exists(Disk((string)r["cl_path"]!))));
     }
 

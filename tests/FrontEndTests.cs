@@ -135,6 +135,12 @@ public class FrontEndTests(SiteFixture site)
         var user = Db.Rows("select u_id, u_pass from Fm_user where u_name='fe_member'").Single();
         Assert.Equal(Md5("pw"), (string)user["u_pass"]!, ignoreCase: true);
         Assert.Equal(2, Int("select r_id from Fm_urcenter where u_id=@u", ("@u", user["u_id"]!)));
+        var form = new PageScript(b, await b.Get("/member/register.aspx"));
+        await form.Set("u_name", "fe_member").Set("u_pass", "pw2").Set("u_pass2", "pw2").Set("u_mail", "fe2@x.cn").Run("reg()");
+        await form.Set("u_name", "fe_member2").Set("u_mail", "fe@x.cn").Run("reg()");
+        await form.Set("u_mail", "fe2@x.cn").Run("reg()");
+        Assert.Equal(["用户名已被使用!", "邮箱已被使用!", "注册成功!"], form.Alerts);
+        Assert.Equal((1, 1), (Int("select count(*) from Fm_user where u_name='fe_member'"), Int("select count(*) from Fm_user where u_mail='fe2@x.cn'")));
 
         Assert.Contains("请输入正确的用户名和密码!", (await MemberLogin(b, "fe_member", "bad")).Alerts);
         var main = await MemberLogin(b, "fe_member", "pw");

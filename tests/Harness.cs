@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 using AngleSharp.Dom;
 using AngleSharp.Html.Dom;
 using AngleSharp.Html.Parser;
+using Jint;
 using MySqlConnector;
 using Xunit;
 
@@ -138,6 +139,56 @@ public class Browser
             Assert.True(page.Status < 500, $"{page.Url} answered {page.Status}: {page.Text}");
             return page;
         }
+    }
+}
+
+/// <summary>Runs a page's inline scripts in Jint with a stand-in document; their XMLHttpRequest posts go to the site.</summary>
+public class PageScript
+{
+    readonly Engine js = new();
+    readonly Browser browser;
+    readonly Uri page;
+
+    public PageScript(Browser browser, WebPage page)
+    {
+        this.browser = browser;
+        this.page = new Uri(new Uri(SiteFixture.Url), page.Url);
+        js.Execute("""
+            var alerts = [], sent = [], request, location = {}, elements = {};
+            function alert(m) { alerts.push(String(m)); }
+            var document = { forms: {}, getElementById: function (id) { return elements[id] || (elements[id] = { value: '', innerHTML: '' }); } };
+            function XMLHttpRequest() {}
+            XMLHttpRequest.prototype.open = function (method, url) { this.url = url; };
+            XMLHttpRequest.prototype.setRequestHeader = function () {};
+            XMLHttpRequest.prototype.send = function (body) { this.body = body; sent.push(this); };
+            """);
+        foreach (var script in page.Document.QuerySelectorAll("script:not([src])")) js.Execute(script.TextContent);
+    }
+
+    public PageScript Set(string id, string value)
+    {
+        js.SetValue("value", value).Execute($"document.getElementById('{id}').value = value");
+        return this;
+    }
+
+    public string Text(string id) => js.Evaluate($"document.getElementById('{id}').innerHTML").ToString();
+    public List<string> Alerts => js.Evaluate("alerts").AsArray().Select(a => a.ToString()).ToList();
+
+    /// <summary>Runs the code, then answers each request that it sends, in order, until none is left.</summary>
+    public async Task<object?> Run(string code)
+    {
+        var result = js.Evaluate(code).ToObject();
+        while (!js.Evaluate("request = sent.shift()").IsUndefined())
+        {
+            var form = System.Web.HttpUtility.ParseQueryString(js.Evaluate("request.body").ToString());
+            var reply = await browser.PostRaw(new Uri(page, js.Evaluate("request.url").ToString()).AbsolutePath, form.AllKeys.Select(k => (k!, form[k])).ToArray());
+            js.SetValue("reply", reply.Html).Execute("""
+                request.readyState = 4; request.status = 200; request.responseText = reply;
+                if (request.onload) request.onload();
+                if (request.onreadystatechange) request.onreadystatechange();
+                """);
+        }
+        return result;
     }
 }
 

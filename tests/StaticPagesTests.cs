@@ -142,8 +142,9 @@ public class StaticPagesTests(SiteFixture site)
         Assert.Equal($"/html/sa/{first}.html", p.Document.QuerySelector("li a")!.GetAttribute("href"));
         Assert.Single(p.Document.QuerySelectorAll("li"));
 
-        b.ExpectError = true;   // Default.aspx, as the code names it, is not a page of the site
-        Assert.Contains("/search/Default.aspx", (await b.Get("/search/search.aspx?kw=&page=1")).Text);
+        p = await b.Get("/search/search.aspx?kw=&page=1");
+        Assert.Equal("/search/Default.aspx", p.Url);
+        Assert.Equal("search.aspx", p.Document.QuerySelector("form")!.GetAttribute("action"));
     }
 
     [Fact]

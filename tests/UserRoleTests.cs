@@ -48,6 +48,13 @@ public class UserRoleTests(SiteFixture site)
         var b = await site.Admin();
         Assert.Equal("false", (await b.PostRaw(U + "sys_user_add.aspx", ("value", site.AdminName))).Html.Trim());
         Assert.Equal("true", (await b.PostRaw(U + "sys_user_add.aspx", ("value", "nobody_here"))).Html.Trim());
+        var page = await b.Get(U + "sys_user_add.aspx");
+        var form = new PageScript(b, page);
+        var save = "(function () { " + page.Document.GetElementById("ImageButton1")!.GetAttribute("onclick") + " })()";
+        await form.Run($"checkName({{ value: '{site.AdminName}' }})");
+        Assert.Equal(("该用户名已存在", (object?)false), (form.Text("namecheck"), await form.Run(save)));
+        await form.Run("checkName({ value: 'nobody_here' })");
+        Assert.Equal(true, await form.Run(save));
         var id = await AddUser(b, "ur_add", "pw1", 2);
         Assert.Equal(Md5("pw1"), (string)Db.Scalar("select u_pass from Fm_user where u_id=@u", ("@u", id))!, ignoreCase: true);
         Assert.Equal(2, Id("select r_id from Fm_urcenter where u_id=@u", ("@u", id)));

@@ -182,18 +182,18 @@ namespace Valmebex.Tags
     public class SingleTags
     {
         /// <summary>
-        /// 写到网站根目录下的 spath, 写成时为 true
+        /// 写到 spath (如删除时一样用 Server.MapPath 解析), 写成时为 true; 没有单页或模板时为 false
         /// </summary>
         public bool Analysis_Single(int sid)
         {
             Tags_sql sql = new Tags_sql();
             DataRow s = sql.First("select * from Fm_singlepage where sid=@p0", sid);
-            if (s == null)
+            if (s == null || !System.IO.File.Exists(Tag.Templates + s["stemplates"]))
             {
                 return false;
             }
             string html = Tag.Common(new IOStream().ReadFile(Tag.Templates + s["stemplates"]), sql.Webset(), s["stitle"], s["skeywords"], s["sintro"]);
-            return new IOStream().WriteFile(Tag.Root + s["spath"].ToString().TrimStart('/'), html.Replace("{fm:content}", s["scontent"].ToString()));
+            return new IOStream().WriteFile(HttpContext.Current.Server.MapPath(s["spath"].ToString()), html.Replace("{fm:content}", s["scontent"].ToString()));
         }
     }
 

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="admin_ad" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" Inherits="admin_ad" %>
 <%@ Register Src="~/Controls/FormPaging.ascx" TagName="FormPaging" TagPrefix="uc1" %>
 <html>
 <head><meta charset="utf-8" /><title>广告管理</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="admin_ad_add" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" Inherits="admin_ad_add" %>
 <html>
 <head><meta charset="utf-8" /><title>添加广告</title></head>
 <body>

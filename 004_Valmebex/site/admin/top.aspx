@@ -3,7 +3,7 @@
 <head><meta charset="utf-8" /><title>top</title></head>
 <body>
 <form id="form1" runat="server">
-欢迎您, <asp:Label ID="lblSignIn" runat="server" /> | <a href="/" target="_blank">网站首页</a> | <a href="login.aspx" target="_top">退出</a>
+欢迎您, <asp:Label ID="lblSignIn" runat="server" /> | <a href="/" target="_blank">网站首页</a>
 </form>
 </body>
 </html>

@@ -16,7 +16,13 @@ function reg() {
   if (!v('u_name') || !v('u_pass') || !v('u_mail')) { alert('请填写用户名、密码和邮箱!'); return; }
   if (v('u_pass') != v('u_pass2')) { alert('两次输入的密码不一致!'); return; }
   var d = ['u_name', 'u_pass', 'nicheng', 'u_mail'].map(function (k) { return k + '=' + encodeURIComponent(v(k)); }).join('&');
-  post(d, function (t) { if (t == '1') { alert('注册成功!'); location.href = 'login.aspx'; } else alert('注册失败!'); });
+  post('username=' + encodeURIComponent(v('u_name')), function (n) {
+    if (n != 'true') { alert('用户名已被使用!'); return; }
+    post('mail=' + encodeURIComponent(v('u_mail')), function (m) {
+      if (m != 'true') { alert('邮箱已被使用!'); return; }
+      post(d, function (t) { if (t == '1') { alert('注册成功!'); location.href = 'login.aspx'; } else alert('注册失败!'); });
+    });
+  });
 }
 </script>
 </body>

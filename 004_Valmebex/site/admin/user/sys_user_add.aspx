@@ -20,7 +20,7 @@ function checkName(box) {
 <p>昵称 <asp:TextBox ID="txt_nichen" runat="server" /></p>
 <p>邮箱 <asp:TextBox ID="txt_email" runat="server" /></p>
 <p>角色 <asp:DropDownList ID="drop_role" runat="server" /></p>
-<asp:ImageButton ID="ImageButton1" runat="server" ImageUrl="~/admin/skin/save.gif" AlternateText="保存" OnClick="ImageButton1_Click" />
+<asp:ImageButton ID="ImageButton1" runat="server" ImageUrl="~/admin/skin/save.gif" AlternateText="保存" OnClick="ImageButton1_Click" OnClientClick="return document.getElementById('namecheck').innerHTML != '该用户名已存在';" />
 </form>
 </body>
 </html>

@@ -102,8 +102,12 @@ begin
   values(cl_id, cl_name, cl_tg, cl_xs, cl_path, cl_location, cl_options, cl_attribute, cl_temp_index, cl_temp_list, cl_temp_cont, cl_content, cl_default, cl_list, cl_url, cl_keyword, cl_intro, cl_parent, cl_px);
 end
 GO
+-- a section's documents go with it, with the rows that deleting a document clears
 create or replace procedure Query_Fm_column_Delete(in cl_id int)
 begin
+  delete from Fm_model_htm where Fm_model_htm.docid in (select docid from Fm_model_main where Fm_model_main.colid = cl_id);
+  delete from Fm_model_article where Fm_model_article.docid in (select docid from Fm_model_main where Fm_model_main.colid = cl_id);
+  delete from Fm_model_main where Fm_model_main.colid = cl_id;
   delete from Fm_column where Fm_column.cl_id = cl_id;
 end
 GO
