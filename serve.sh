@@ -60,7 +60,7 @@ CONF
 }
 
 stop_serving() {
-    [ -f "$1/nginx.pid" ] && nginx -c "$1/nginx.conf" -s stop 2>/dev/null
-    [ -f "$1/mono.pid" ] && kill "$(cat "$1/mono.pid")" 2>/dev/null
+    [ -f "$1/nginx.pid" ] && nginx -c "$1/nginx.conf" -s stop 2>/dev/null || true
+    [ -f "$1/mono.pid" ] && kill "$(cat "$1/mono.pid")" 2>/dev/null || true
     rm -f "$1/nginx.pid" "$1/mono.pid"
 }

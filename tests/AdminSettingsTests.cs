@@ -143,15 +143,17 @@ public class AdminSettingsTests(SiteFixture site)
         Assert.Equal(("横幅", "actype_edit"), (cls.Field("acname"), Checked(cls, "actype")));
         // both radios carry checked; a browser keeps the last one
         Done(await b.Post(cls, "ImageButton1.x", ("acname", "通栏"), ("actype", "actype_edit")), "修改成功");
-        var acid = Count("select acid from Fm_adclass where acname='通栏' and acintro='顶部'");
+        Db.Exec("insert into Fm_adclass(acname,acintro) values('侧栏','右侧')");
+        var acid = Count("select acid from Fm_adclass where acname='侧栏'");
 
         var add = await b.Get("/admin/ad_add.aspx");
+        Assert.Contains("请选择有效的图片格式", (await b.PostFile(add, "btn_save", "FileUpload1", "a.aspx", "<%@ Page %>"u8.ToArray())).Alerts);
         add = await b.PostFile(add, "btn_save", "FileUpload1", "a.gif", "GIF89a"u8.ToArray());
         var pic = add.Field("txt_pic")!;
         Assert.Matches(@"^/upload/ad/\d+\.gif$", pic);
         Assert.True(File.Exists(SiteFixture.Root + pic));
         var js = "<script src=\"http://ads.example/a.js\"></script>";
-        Done(await b.Post(add, "ImageButton1.x", ("txt_letter", "广告一"), ("txt_url", "http://ad.example/"), ("txt_js", js)), "广告添加成功!");
+        Done(await b.Post(add, "ImageButton1.x", ("txt_letter", "广告一"), ("txt_url", "http://ad.example/"), ("txt_js", js), ("Drop_adclass", acid.ToString())), "广告添加成功!");
         var adid = Count("select adid from Fm_ad where acid=@c and adletter='广告一' and adpic=@p and adjs=@j", ("@c", acid), ("@p", pic), ("@j", js));
 
         var list = await b.Get("/admin/ad.aspx");
@@ -160,6 +162,11 @@ public class AdminSettingsTests(SiteFixture site)
         Assert.Equal("http://ad.example/", view.Field("txt_url"));
         Assert.Empty(view.Names("ImageButton1"));
         var edit = await b.PostBackEvent(list, "GridView_ad", "Edit$0");
+        Assert.Equal(acid.ToString(), edit.Field("Drop_adclass"));
+        // viewing it while another class is chosen shows its own class alone
+        var other = Count("select acid from Fm_adclass where acname='通栏'").ToString();
+        Assert.Equal(acid.ToString(), (await b.PostBackEvent(edit, "GridView_ad", "Select$0", ("Drop_adclass", other))).Field("Drop_adclass"));
+        Assert.Contains("请选择有效的图片格式", (await b.PostFile(edit, "btn_save", "FileUpload1", "b.ashx", [1, 2, 3])).Alerts);
         edit = await b.PostFile(edit, "btn_save", "FileUpload1", "b.png", [1, 2, 3]);
         Assert.EndsWith(".png", edit.Field("txt_pic"));
         Done(await b.Post(edit, "ImageButton1.x", ("txt_letter", "广告二"), ("txt_js", js + "<!-- b -->")), "编辑完成");
@@ -167,6 +174,8 @@ public class AdminSettingsTests(SiteFixture site)
 
         Done(await b.PostBackEvent(await b.Get("/admin/ad.aspx"), "GridView_ad", "Delete$0"), "删除成功");
         Assert.Equal(0, Count("select count(*) from Fm_ad"));
+        Db.Exec("delete from Fm_adclass where acid=@c", ("@c", acid));
+        acid = Count("select acid from Fm_adclass where acname='通栏' and acintro='顶部'");
         Db.Exec("insert into Fm_ad(acid,adletter,adpic,adjs,adurl) values(@c,'x','','','')", ("@c", acid));
         Done(await b.PostBackEvent(await b.Get("/admin/adclass.aspx"), "GVad", "Delete$0"), "删除成功");
         Assert.Equal(0, Count("select count(*) from Fm_ad") + Count("select count(*) from Fm_adclass"));

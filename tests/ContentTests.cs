@@ -51,6 +51,13 @@ public class ContentTests(SiteFixture site)
         Done(await b.Post(list, "ImageButton1.x", (Items(list, "Rep_column", "TextBox1")[i], "7")), "栏目排序修改成功!");
         Assert.Equal("7", Q("select cl_px from Fm_column where cl_id=" + child));
 
+        // with all 98 codes under a parent taken, one more section fails
+        int next = int.Parse(Q("select max(cl_id) from Fm_column"));
+        Db.Exec("insert into Fm_column(cl_id,cl_name,cl_parent) values " + string.Join(",", Enumerable.Range(1, 98).Select(i => $"({next + i},'满{t}','{row["cl_parent"]}{i:00}')")));
+        var full = await b.Get("/admin/art_column_add.aspx?cl_id=" + top);
+        Done(await b.Post(full, "ImageButton1.x", ("cl_name", "满" + t), ("cl_path", "full" + t + "/")), "新栏目添加失败!");
+        Db.Exec("delete from Fm_column where cl_id>" + next);
+
         // deleting removes the subsections, the folders and the sections' documents
         Db.Exec("insert into Fm_model_main(colid,title,audit) values(@c,'删随栏目',1)", ("@c", child));
         var doc = Q("select max(docid) from Fm_model_main where colid=" + child);
@@ -241,6 +248,7 @@ public class ContentTests(SiteFixture site)
         var b = await site.Admin();
         var p = await b.Get("/admin/Image_upload.aspx");
         Assert.Contains("请选择有效的图片格式", (await b.PostFile(p, "upload", "imgupload", "a.txt", Png)).Alerts);
+        Assert.Contains("请选择有效的图片格式", (await b.PostFile(p, "upload", "imgupload", "photo", Png)).Alerts);
         Assert.Contains("请选择小于 500KB 的图片", (await b.PostFile(p, "upload", "imgupload", "big.png", new byte[600 * 1024])).Alerts);
         var url = (await b.PostFile(p, "upload", "imgupload", "a.png", Png)).Field("imgpath")!;
         Assert.StartsWith($"/upload/images/{DateTime.Now:yyyy/MM/dd}/", url);
@@ -266,6 +274,7 @@ public class ContentTests(SiteFixture site)
             return PngSize(Disk(url));
         }
         Assert.Equal((120, 120), await Size());
+        Assert.Contains("请选择有效的图片格式", (await b.PostFile(p, "Button1", "FileUpload1", "t", Png)).Alerts);
         Assert.Equal((160, 120), await Size(("size", "set")));
         Assert.Equal((20, 10), await Size(("size", "custom"), ("txt_width", "20"), ("txt_height", "10")));
         Assert.Equal((40, 30), await Size(("size", "cause")));

@@ -80,6 +80,9 @@ public class FrontEndTests(SiteFixture site)
         var one = await b.Get("/affiche.aspx?aid=" + id);
         Assert.Equal(("新公告", "乙", "新内容"), (Id(one, "afftitle"), Id(one, "affuser"), Id(one, "affcontent")));
         Assert.NotEmpty(Id(one, "afftime")!);
+        // a stale id shows the list alone
+        var stale = await b.Get("/affiche.aspx?aid=" + (id + 1000));
+        Assert.Equal(("", true), (Id(stale, "afftitle"), stale.Text.Contains("新公告")));
     }
 
     [Fact]
@@ -101,6 +104,8 @@ public class FrontEndTests(SiteFixture site)
         Db.Exec($"update Fm_column set cl_attribute=1 where cl_id={cover}; update Fm_column set cl_attribute=2 where cl_id={link}; update Fm_column set cl_tg=0 where cl_id={shut}");
         var offered = (await b.Get("/tougao.aspx")).Document.QuerySelectorAll("#Drop_column option").Select(o => int.Parse(o.GetAttribute("value")!));
         Assert.Equal([open], offered.Intersect([open, cover, link, shut]));
+        // no captcha loaded: the code cannot match
+        Assert.Contains("请输入正确的验证码!", (await b.Post(page, "bt_save.x", Article("匿名稿", open, ""))).Alerts);
         await b.SetCaptcha("1234");
         Assert.Contains("请输入正确的验证码!", (await b.Post(page, "bt_save.x", Article("匿名稿", open, "9999"))).Alerts);
         foreach (var c in new[] { cover, link, shut })
@@ -169,8 +174,9 @@ public class FrontEndTests(SiteFixture site)
         int open = Section("会员栏目"), cover = Section("会员封面", 1);
         var b = site.NewBrowser();
         await MemberLogin(b, "fe_writer", "pw");
-        await b.SetCaptcha("1234");
         var page = await b.Get("/member/article.aspx");
+        Assert.Contains("请输入正确的验证码!", (await b.Post(page, "bt_save.x", Article("会员稿", open, ""))).Alerts);
+        await b.SetCaptcha("1234");
         Assert.Contains("你所选择的栏目不允许投稿 !", (await b.Post(page, "bt_save.x", Article("会员稿", cover, "1234"))).Alerts);
         var done = await b.Post(page, "bt_save.x", Article("会员稿", open, "1234"));
         Assert.Equal(("/member/Erro.aspx?eid=新文章发布成功!&url=article.aspx", "新文章发布成功!"), (done.Url, Id(done, "Lab")));

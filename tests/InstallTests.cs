@@ -22,24 +22,55 @@ public class InstallTests(SiteFixture site)
     }
 
     [Fact]
-    public async Task Connection_check_answers_1_for_good_credentials_and_fails_to_the_error_page_otherwise()
+    public async Task Install_again_is_refused_and_a_failing_one_is_not_reported_complete()
+    {
+        var b = site.NewBrowser();
+        (string, string?)[] Form(string db, string admin) => [("TextBox1", "127.0.0.1"), ("TextBox2", "vtest"), ("TextBox3", "vtest"),
+            ("TextBox4", db), ("TextBox5", admin), ("TextBox6", "pw"), ("TextBox8", "另一个网站"), ("TextBox9", SiteFixture.Url + "/")];
+        long Users() => Convert.ToInt64(Db.Scalar("select count(*) from Fm_user where u_name in ('again','broken')"));
+        var again = await b.PostBackEvent(await b.Get("/install/stall_1.aspx"), "LinkButton1", "", Form("other_db", "again"));
+        Assert.Contains("网站已经安装!如需重新安装,请先删除 install/install.lock", again.Alerts);
+        Assert.Contains("database=" + SiteFixture.DbName, File.ReadAllText(Path.Combine(SiteFixture.Root, "web.config")));
+
+        // without the lock, an install whose tables already stand fails and says so
+        var lockFile = Path.Combine(SiteFixture.Root, "install/install.lock");
+        File.Move(lockFile, lockFile + ".bak");
+        try
+        {
+            var broken = await b.PostBackEvent(await b.Get("/install/stall_1.aspx"), "LinkButton1", "", Form(SiteFixture.DbName, "broken"));
+            Assert.Equal(("安装失败,请检查数据库!", false, false), (string.Join("|", broken.Alerts), broken.Html.Contains("安装完成"), File.Exists(lockFile)));
+        }
+        finally { File.Move(lockFile + ".bak", lockFile, true); }
+        Assert.Equal((0L, "测试网站"), (Users(), Db.Scalar("select webname from Fm_webset where sid=1")));
+    }
+
+    [Fact]
+    public async Task Connection_check_answers_1_for_good_credentials_and_0_otherwise()
     {
         var b = site.NewBrowser();
         var good = await b.PostRaw("/install/stall_1.aspx", ("server", "127.0.0.1"), ("uid", "vtest"), ("pwd", "vtest"), ("database", SiteFixture.DbName));
         Assert.Equal("1", good.Html.Trim());
-        b.ExpectError = true;
         var bad = await b.PostRaw("/install/stall_1.aspx", ("server", "127.0.0.1"), ("uid", "vtest"), ("pwd", "wrong"), ("database", SiteFixture.DbName));
-        Assert.NotEqual("1", bad.Html.Trim());
-        // every error ends on the error page, which shows the address and the message
+        Assert.Equal("0", bad.Html.Trim());
+    }
+
+    [Fact]
+    public async Task Errors_end_on_the_error_page_with_the_address_and_the_message()
+    {
+        var b = site.NewBrowser();
+        b.ExpectError = true;
+        var bad = await b.Get("/affiche.aspx?aid=x");
         Assert.EndsWith("/ApplicationError.aspx", bad.Url);
-        Assert.Contains("/install/stall_1.aspx", bad.Text);
+        Assert.Contains("/affiche.aspx?aid=x", bad.Text);
         Assert.NotEmpty(bad.Document.GetElementById("Lab_intro")!.TextContent);
     }
 
     [Fact]
-    public async Task Captcha_is_a_50x22_gif_whose_code_a_wrong_entry_does_not_match()
+    public async Task Captcha_is_a_50x22_gif_whose_code_a_wrong_entry_does_not_match_and_one_sign_in_uses_up()
     {
         var b = site.NewBrowser();
+        // no captcha loaded yet
+        Assert.Contains("请输入正确的验证码!", (await b.Post(await b.Get("/admin/login.aspx"), "Login.x", ("u_name", site.AdminName), ("UserCode", ""))).Alerts);
         var gif = await b.Get("/SCard/CheckCode.aspx");
         Assert.Equal("GIF8", Encoding.ASCII.GetString(gif.Body, 0, 4));
         Assert.Equal(50, BitConverter.ToUInt16(gif.Body, 6));
@@ -47,6 +78,10 @@ public class InstallTests(SiteFixture site)
         var login = await b.Get("/admin/login.aspx");
         var refused = await b.Post(login, "Login.x", ("u_name", site.AdminName), ("u_pass", site.AdminPass), ("UserCode", "abcd"));
         Assert.Contains("请输入正确的验证码!", refused.Alerts);
+
+        Assert.Contains("请输入正确的用户名和密码!", (await b.SignIn(site.AdminName, "nope")).Alerts);
+        var reused = await b.Post(login, "Login.x", ("u_name", site.AdminName), ("u_pass", site.AdminPass), ("UserCode", "1234"));
+        Assert.Contains("请输入正确的验证码!", reused.Alerts);
     }
 
     [Fact]

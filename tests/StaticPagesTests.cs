@@ -65,6 +65,12 @@ public class StaticPagesTests(SiteFixture site)
         Assert.Equal("栏目la|<列表文3><列表文2>|" + links, Read($"html/la/list_{s}_2.html"));
         Assert.Equal(Read($"html/la/list_{s}_1.html"), Read("html/la/index.html"));
         Assert.False(File.Exists(Path.Combine(SiteFixture.Root, $"html/la/list_{s}_3.html")));
+
+        // a list template without a page tag takes 20 a page
+        Template("i7_nopage.html", "{fm:title}");
+        var plain = Section("lb", list: "i7_nopage.html");
+        Assert.Contains("列表页生成成功", (await b.Post(await b.Get("/admin/htm_list.aspx"), "Button1", ("Column_List", plain.ToString()))).Text);
+        Assert.Equal("栏目lb", Read("html/lb/index.html"));
     }
 
     [Fact]
@@ -141,6 +147,8 @@ public class StaticPagesTests(SiteFixture site)
         p = await b.Get("/search/search.aspx?kw=" + Uri.EscapeDataString("寻甲") + "&page=2");
         Assert.Equal($"/html/sa/{first}.html", p.Document.QuerySelector("li a")!.GetAttribute("href"));
         Assert.Single(p.Document.QuerySelectorAll("li"));
+        p = await b.Get("/search/search.aspx?kw=" + Uri.EscapeDataString("寻甲"));
+        Assert.Equal(("21", 20), (p.Document.GetElementById("searchtotal")!.TextContent, p.Document.QuerySelectorAll("li").Length));
 
         p = await b.Get("/search/search.aspx?kw=&page=1");
         Assert.Equal("/search/Default.aspx", p.Url);

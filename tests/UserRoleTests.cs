@@ -69,6 +69,8 @@ public class UserRoleTests(SiteFixture site)
         Assert.Contains("ur_edit", page.Text);
         Assert.Contains("请输入原密码!", (await b.Post(page, "ImageButton1.x", ("txt_newpass", "new"))).Alerts);
         Assert.Contains("请输入正确的原密码!", (await b.Post(page, "ImageButton1.x", ("txt_pass", "bad"), ("txt_newpass", "new"))).Alerts);
+        // a blank new password keeps the old one
+        Assert.Contains("该会员记录修改成功!", (await b.Post(page, "ImageButton1.x", ("txt_newpass", "   "))).Text);
         Assert.Equal(Md5("old"), (string)Db.Scalar("select u_pass from Fm_user where u_id=@u", ("@u", id))!, ignoreCase: true);
 
         var done = await b.Post(page, "ImageButton1.x", ("txt_pass", "old"), ("txt_newpass", "new"),

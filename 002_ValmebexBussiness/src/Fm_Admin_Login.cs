@@ -69,8 +69,7 @@ namespace Valmebex.Bussiness
         public IList Admin_UR(Int32 u_id)
         {
             DbCommand dc = DataAccess.DataAccess.db.GetStoredProcCommand("Fm_Admin_UR");
-            // Declared as Int16, so the Int32 id must fit in -32768..32767 to be sent.
-            DataAccess.DataAccess.db.AddInParameter(dc, "@u_id", DbType.Int16, u_id);
+            DataAccess.DataAccess.db.AddInParameter(dc, "@u_id", DbType.Int32, u_id);
             return DataAccess.DataAccess.GetData.Select(dc);
         }
         #endregion

@@ -13,7 +13,7 @@ namespace Valmebex.Bussiness
         public bool ReturnSession()
         {
               // True only when something is stored under the "uname" session key.
-              if (Page.Session["uname"]!=null)
+              if (HttpContext.Current.Session["uname"]!=null)
               {
                  return true;    
               }

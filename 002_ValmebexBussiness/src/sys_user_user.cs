@@ -30,7 +30,11 @@ namespace Valmebex.Bussiness
             DataAccess.DataAccess.db.AddInParameter(dc, "@u_pass", DbType.String, user.u_pass);
             DataAccess.DataAccess.db.AddInParameter(dc, "@u_nc", DbType.String, user.u_nc);
             DataAccess.DataAccess.db.AddInParameter(dc, "@u_mail", DbType.String, user.u_mail);
-            DataAccess.DataAccess.GetData.Query(dc);
+            // A failed query gives 0, which the callers take as failure.
+            if (!DataAccess.DataAccess.GetData.Query(dc))
+            {
+                return 0;
+            }
             // The output value is turned into text and parsed. If the procedure leaves it null,
             // the text is empty and int.Parse throws a FormatException.
             user.u_id = int.Parse(dc.Parameters["@u_id"].Value.ToString());

@@ -114,7 +114,7 @@ public partial class Controls_FormPaging : System.Web.UI.UserControl
             Index.Enabled = true;
             OnIndex.Enabled = true;
         }
-        if (PageIndex == pagecount)//尾页 和 下一页的状态
+        if (PageIndex >= pagecount)//尾页 和 下一页的状态
         {
             FinallyIndex.Enabled = false;
             UnderIndex.Enabled = false;

@@ -81,8 +81,8 @@ public partial class admin_adclass : Valmebex.Bussiness.BasePage
 
         acid.Value = GVad.Rows[e.NewEditIndex].Cells[0].Text;
 
-        acname.Text = GVad.Rows[e.NewEditIndex].Cells[1].Text;
+        acname.Text = HttpUtility.HtmlDecode(GVad.Rows[e.NewEditIndex].Cells[1].Text);
 
-        acintro.Text = GVad.Rows[e.NewEditIndex].Cells[2].Text;
+        acintro.Text = HttpUtility.HtmlDecode(GVad.Rows[e.NewEditIndex].Cells[2].Text);
     }
 }

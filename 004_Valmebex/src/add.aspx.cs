@@ -10,6 +10,7 @@ using Valmebex.Bussiness;
 
 public partial class Admin_art_class_add : Valmebex.Bussiness.BasePage
 {
+    private static System.Random random = new System.Random();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
@@ -61,7 +62,8 @@ public partial class Admin_art_class_add : Valmebex.Bussiness.BasePage
     private void GetParent(string parent)
     {
         // Appends a two-digit random part to the parent's code and retries recursively until no
-        // section has that code. The result goes to ViewState "code".
+        // section has that code, or reports failure when all 98 codes are taken. The result goes
+        // to ViewState "code".
         Valmebex.Bussiness.public_select select = new Valmebex.Bussiness.public_select();
         string ran = GetRandom();
         string s = "";
@@ -76,6 +78,10 @@ public partial class Admin_art_class_add : Valmebex.Bussiness.BasePage
         DataView dview = select.Getps("Fm_column", "cl_parent", s);
         if (dview.Count > 0)
         {
+            if (int.Parse(select.Getps("Fm_column", "count(distinct cl_parent) as num", "cl_parent regexp '^" + parent + "[0-9]{2}$'")[0]["num"].ToString()) >= 98)
+            {
+                Response.Redirect("Erro.aspx?eid=新栏目添加失败!&url=art_column_add.aspx", true);
+            }
             GetParent(parent);
         }
         else
@@ -87,7 +93,7 @@ public partial class Admin_art_class_add : Valmebex.Bussiness.BasePage
     private string GetRandom()
     {
         // Next(1, 99) yields 1 to 98, padded to two digits, e.g. 7 becomes "07".
-        int iseed = new System.Random().Next(1, 99);
+        int iseed = random.Next(1, 99);
         string code = iseed.ToString();
         if (code.Length == 1)
         {

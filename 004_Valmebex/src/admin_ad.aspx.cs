@@ -36,14 +36,20 @@ public partial class admin_ad : BasePage
     protected void btn_save_Click(object sender, EventArgs e)
     {
         //广告图片上传
+        string ext = System.IO.Path.GetExtension(this.FileUpload1.FileName).ToLower();
+        if (ext == "" || !("|" + new Xml_work().Xml_Reader(Server.MapPath("../config/art_config.xml"), "art_set").Rows[0]["img_type"] + "|").Contains("|" + ext.Substring(1) + "|"))
+        {
+            Response.Write("<script>alert('请选择有效的图片格式');</script>");
+            return;
+        }
         string file_dir ;
         file_dir =Server.MapPath("../");
         file_dir +="/upload/ad/";
         DateTime nowtime=DateTime.Now;
-        file_dir +=nowtime.Year.ToString() + nowtime.Month.ToString() + nowtime.Day.ToString() + nowtime.Hour.ToString() + nowtime.Minute.ToString()+ nowtime.Second.ToString()+System.IO.Path.GetExtension(this.FileUpload1.FileName);
+        file_dir +=nowtime.ToString("yyyyMMddHHmmssfff") + ext;
         this.FileUpload1.SaveAs(file_dir);
         string ad_pic;
-        ad_pic ="/upload/ad/" + nowtime.Year.ToString() + nowtime.Month.ToString() + nowtime.Day.ToString() + nowtime.Hour.ToString() + nowtime.Minute.ToString()+ nowtime.Second.ToString()+System.IO.Path.GetExtension(this.FileUpload1.FileName);
+        ad_pic ="/upload/ad/" + nowtime.ToString("yyyyMMddHHmmssfff") + ext;
         txt_pic.Text = ad_pic;
     }
     protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
@@ -78,6 +84,7 @@ public partial class admin_ad : BasePage
         FileUpload1.Visible = false;
         ImageButton1.Visible = false;
         Drop_adclass.Enabled = false;
+        Drop_adclass.ClearSelection();
         foreach (ListItem a in Drop_adclass.Items)
         {
             if ( a.Value == dv[0]["acid"].ToString())
@@ -114,6 +121,7 @@ public partial class admin_ad : BasePage
         FileUpload1.Visible = true;
         ImageButton1.Visible = true;
         Drop_adclass.Enabled = true;
+        Drop_adclass.ClearSelection();
         foreach (ListItem a in Drop_adclass.Items)
         {
             if (a.Value == dv[0]["acid"].ToString())

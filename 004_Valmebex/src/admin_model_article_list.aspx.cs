@@ -80,7 +80,7 @@ public partial class admin_model_article_list : BasePage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        Response.Redirect("model_document.aspx?kw=" + keyword.Text);
+        Response.Redirect("model_document.aspx?kw=" + Server.UrlEncode(keyword.Text));
     }
     protected void delete_Click(object sender, EventArgs e)
     {

@@ -94,7 +94,9 @@ public partial class Admin_art_class_list : BasePage
             TextBox tb = ri.FindControl("TextBox1") as TextBox;
             
             c.cl_id = int.Parse(la.Text);
-            c.cl_px = int.Parse(tb.Text);
+            int px;
+            if (!int.TryParse(tb.Text, out px)) continue;
+            c.cl_px = px;
 
             sct.Column_Px_Update(c);
         }

@@ -29,7 +29,7 @@ public partial class member_article : System.Web.UI.Page
     protected void bt_save_Click(object sender, ImageClickEventArgs e)
     {
         //验证码
-        if (Check_code.Text == Session["CheckCode"].ToString())
+        if (Session["CheckCode"] != null && Check_code.Text == Session["CheckCode"].ToString())
         {
             Valmebex.Bussiness.Column c = new Valmebex.Bussiness.Column();
             if (c.Doc(int.Parse(Drop_column.SelectedValue)))

@@ -10,6 +10,10 @@ public partial class member_articlelist : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["membername"] == null)
+        {
+            Response.Redirect("login.aspx");
+        }
         string where = "username='"+Session["membername"].ToString().Replace("'", "''")+"'";
         if (Request.QueryString["kw"] != null)
         {
@@ -29,6 +33,6 @@ public partial class member_articlelist : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        Response.Redirect("articlelist.aspx?kw=" + keyword.Text);
+        Response.Redirect("articlelist.aspx?kw=" + Server.UrlEncode(keyword.Text));
     }
 }

@@ -168,7 +168,7 @@ public partial class comment : System.Web.UI.Page
     {
         public_select fm = new public_select();
         System.Data.DataView dv=fm.Getps("Fm_model_article_view", "comment","docid=" + docid + "");
-        if (dv[0]["comment"].ToString().ToLower() == "true")
+        if (dv.Count > 0 && dv[0]["comment"].ToString().ToLower() == "true")
         {
             return true;
         }

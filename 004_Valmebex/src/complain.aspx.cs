@@ -22,6 +22,7 @@ public partial class affiche : System.Web.UI.Page
            if(Request.QueryString["aid"] !=null)
            {
              System.Data.DataView dv= fm.Getps("Fm_affiche", "*", "aff_id=" + int.Parse(Request.QueryString["aid"].ToString()));
+             if (dv.Count == 0) return;
              afftitle.Text = dv[0]["aff_title"].ToString();
              affuser.Text = dv[0]["aff_user"].ToString();
              afftime.Text = dv[0]["aff_btime"].ToString();

@@ -44,9 +44,15 @@ public partial class admin_ad_add : Valmebex.Bussiness.BasePage
     }
     protected void btn_save_Click(object sender, EventArgs e)
     {
+        string ext = System.IO.Path.GetExtension(this.FileUpload1.FileName).ToLower();
+        if (ext == "" || !("|" + new Xml_work().Xml_Reader(Server.MapPath("../config/art_config.xml"), "art_set").Rows[0]["img_type"] + "|").Contains("|" + ext.Substring(1) + "|"))
+        {
+            Response.Write("<script>alert('请选择有效的图片格式');</script>");
+            return;
+        }
         string path = Server.MapPath("../");
         DateTime time = DateTime.Now;
-        string adpath = "/upload/ad/" + time.Year.ToString() + time.Month.ToString() + time.Day.ToString() + time.Hour.ToString() + time.Minute.ToString() + time.Second.ToString() + System.IO.Path.GetExtension(FileUpload1.FileName);
+        string adpath = "/upload/ad/" + time.ToString("yyyyMMddHHmmssfff") + ext;
         FileUpload1.SaveAs(path + adpath);
         txt_pic.Text = adpath;
     }

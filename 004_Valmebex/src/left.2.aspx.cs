@@ -11,6 +11,10 @@ public partial class member_left : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["rid"] == null)
+        {
+            Response.Redirect("login.aspx");
+        }
         if (!IsPostBack)
         {
             BindMenu();

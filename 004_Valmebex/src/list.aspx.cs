@@ -201,8 +201,8 @@ public partial class admin_htm_list : Valmebex.Bussiness.BasePage
         System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(@"(\{fm:page\s+(?<attributes>[^\]]*?)\}(?<text>[\s\S]*?)\{/fm:page\})",
                                    System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled);
         string attribstr = "";
-        string count = null;
-        // With several page tags the last one wins. A tag without count gives 20.
+        string count = "20";
+        // With several page tags the last one wins. A tag without count, or no tag, gives 20.
         foreach (System.Text.RegularExpressions.Match match in regex.Matches(temp_content))
         {
             attribstr = match.Groups["attributes"].ToString();

@@ -19,12 +19,13 @@ public partial class To_Login : System.Web.UI.Page
     protected void Login_Click(object sender, ImageClickEventArgs e)
     {
         //判断验证码
-        if (UserCode.Text != Session["CheckCode"].ToString())
+        if (Session["CheckCode"] == null || UserCode.Text != Session["CheckCode"].ToString())
         {
             ClientScript.RegisterStartupScript(this.GetType(), "", "<script>alert('请输入正确的验证码!');</script>");
         }
         else
         {
+            Session.Remove("CheckCode");
             //判断“管理员表”中有无该用户，如果有进入下一步验证
             Fm_Admin_Login l = new Fm_Admin_Login();
 

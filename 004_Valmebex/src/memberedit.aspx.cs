@@ -12,6 +12,10 @@ public partial class member_memberedit : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["memberid"] == null)
+        {
+            Response.Redirect("login.aspx");
+        }
         if (!IsPostBack)  //如果不是回传，取得原先的昵称
         {
             if (Session["membername"] != null)

@@ -13,6 +13,10 @@ public partial class member_memberselect : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["membername"] == null)
+        {
+            Response.Redirect("login.aspx");
+        }
         string username = Session["membername"].ToString().Replace("'", "''");
         Valmebex.Bussiness.public_select p = new public_select();
         //取得个人信息

@@ -23,7 +23,7 @@ public partial class search_search : System.Web.UI.Page
 
             Valmebex.Tags.Search ch = new Valmebex.Tags.Search();
             ch.Keywords = Request.QueryString["kw"].ToString();
-            ch.Pid = int.Parse(Request.QueryString["page"].ToString());
+            ch.Pid = int.Parse(Request.QueryString["page"] ?? "1");
             Repeater1.DataSource = ch.PageBind();
             Repeater1.DataBind();
             FormPage.InnerHtml = ch.Page();

@@ -14,6 +14,7 @@ public partial class install_stall_1 : System.Web.UI.Page
 {
     private IOStream stream = new IOStream();
     private Valmebex.Bussiness.public_select ps = new public_select();
+    private bool failed = false;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -52,6 +53,10 @@ public partial class install_stall_1 : System.Web.UI.Page
                 flag = "1";
             }
         }
+        catch
+        {
+            flag = "0";
+        }
         finally
         {
             mycon.Close();
@@ -63,9 +68,20 @@ public partial class install_stall_1 : System.Web.UI.Page
     /// </summary>
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
+        if (System.IO.File.Exists(Server.MapPath("install.lock")))
+        {
+            Response.Write("<script>alert('网站已经安装!如需重新安装,请先删除 install/install.lock');</script>");
+            return;
+        }
         ConfigSave();//保存数据库连接
         CreateTable();//创建表和存储过程
-        CreateData();//添加基础所需数据
+        if (!failed) CreateData();//添加基础所需数据
+        if (failed)
+        {
+            Response.Write("<script>alert('安装失败,请检查数据库!');</script>");
+            return;
+        }
+        stream.WriteFile(Server.MapPath("install.lock"), DateTime.Now.ToString());
         tab_start.Visible = false;
         tab_end.Visible = true;
     }
@@ -168,6 +184,7 @@ public partial class install_stall_1 : System.Web.UI.Page
             }
             catch
             {
+                failed = true;
                 return false;
             }
             finally

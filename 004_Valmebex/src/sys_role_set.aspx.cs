@@ -22,6 +22,7 @@ public partial class admin_user_sys_role_set : BasePage
     }
     protected void LinkButton1_Click(object sender, EventArgs e)
     {
+        if (Drop_role.Items.Count == 0) return;
         public_select selbll = new public_select();
         DataView dv = selbll.Getps("Fm_role_view", "g_name", "r_id=" + Int32.Parse(Drop_role.SelectedValue) + "");
         if (dv[0]["g_name"].ToString() == "会员组")

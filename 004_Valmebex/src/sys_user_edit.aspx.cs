@@ -66,7 +66,7 @@ public partial class admin_user_sys_user_edit : BasePage
         }
         else
         {
-            if (txt_newpass.Text != "")
+            if (txt_newpass.Text.Trim() != "")
             {
                 _pa = FormsAuthentication.HashPasswordForStoringInConfigFile(txt_newpass.Text.Trim(), "MD5");
             }
@@ -91,6 +91,10 @@ public partial class admin_user_sys_user_edit : BasePage
                 if (sysbll.sys_ur_update(urmodel))
                 {
                     Response.Redirect("../Erro.aspx?eid=该会员记录修改成功!&url=user/sys_user_list.aspx", false);
+                }
+                else
+                {
+                    Response.Write("<script>alert('角色修改失败!');</script>");
                 }
              }
             else

@@ -120,7 +120,7 @@ public partial class admin_user_sys_user_list : BasePage
             whe = "$g_name$like$'*" + key + "*'";
         }
 
-        System.Web.HttpContext.Current.Response.Redirect("sys_user_list.aspx?where=" + whe, false);
+        System.Web.HttpContext.Current.Response.Redirect("sys_user_list.aspx?where=" + Server.UrlEncode(whe), false);
     }
 
     protected void Button3_Click(object sender, EventArgs e)

@@ -38,7 +38,7 @@ public partial class tougao : System.Web.UI.Page
     }
     protected void bt_save_Click(object sender, ImageClickEventArgs e)
     {
-        if (Check_code.Text == Session["CheckCode"].ToString())
+        if (Session["CheckCode"] != null && Check_code.Text == Session["CheckCode"].ToString())
         {
             Valmebex.Bussiness.Column bll = new Valmebex.Bussiness.Column();
             if (bll.Doc(int.Parse(Drop_column.SelectedValue)))

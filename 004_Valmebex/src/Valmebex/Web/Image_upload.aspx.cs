@@ -35,7 +35,7 @@ namespace Valmebex.Web
             string str3 = table.Rows[0]["img_type"].ToString();
             char[] separator = new char[] { '|' };
             string[] strArray = str3.Split(separator);
-            string str4 = this.imgupload.FileName.Substring(this.imgupload.FileName.LastIndexOf("."), this.imgupload.FileName.Length - this.imgupload.FileName.LastIndexOf("."));
+            string str4 = Path.GetExtension(this.imgupload.FileName).ToLower();
             bool flag = false;
             for (int i = 0; i < strArray.Length; i++)
             {

@@ -78,6 +78,7 @@ namespace Valmebex.Web
                                     row2["intro"] = strArray[1];
                                 }
                             }
+                            reader.Close();
                         }
                         else
                         {

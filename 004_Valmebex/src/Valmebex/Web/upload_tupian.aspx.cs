@@ -31,7 +31,7 @@ namespace Valmebex.Web
             string str3 = table.Rows[0]["img_type"].ToString();
             char[] separator = new char[] { '|' };
             string[] strArray = str3.Split(separator);
-            string str4 = this.FileUpload1.FileName.Substring(this.FileUpload1.FileName.LastIndexOf("."), this.FileUpload1.FileName.Length - this.FileUpload1.FileName.LastIndexOf("."));
+            string str4 = Path.GetExtension(this.FileUpload1.FileName).ToLower();
             bool flag = false;
             for (int i = 0; i < strArray.Length; i++)
             {
